@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ItunesRateLater : MonoBehaviour {
+
+    public ItunesRatePopup popup;
+
+    private void OnClick()
+    {
+        popup.Later();
+    }
+}

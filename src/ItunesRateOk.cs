@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ItunesRateOk : MonoBehaviour {
+
+    public ItunesRatePopup popup;
+
+    private void OnClick()
+    {
+        popup.GoToRate();
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class TutorialCollider : MonoBehaviour {
+
+	bool _isDone = false;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider col){
+		
+		// Fires only for the first thing entering the trigger; the parent must carry a Tutorial
+		// component.
+		if(!_isDone){
+			_isDone = true;
+			Tutorial tutorial = transform.parent.GetComponent<Tutorial>();
+			tutorial.showStep(gameObject.name);
+		}
+	}
+}
