@@ -55,7 +55,7 @@ public class CustomDifficultySelection : MonoBehaviour
 
 		Levels.setDifficulty(difficulty);
 
-		if (Levels.getMode() == Levels.Mode.LEVELS)
+		if (Levels.getMode() == Levels.Mods.CAREER)
 		{
 			MenuController.getInstance().Show("Weather");
 			Levels.init(Levels.getLevelType(), Levels.getTruck(), difficulty);

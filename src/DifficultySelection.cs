@@ -36,7 +36,7 @@ public class DifficultySelection : CustomDifficultySelection
 
 		if (Levels.getMode() == Levels.Mods.CAREER)
 		{
-			MenuController.getInstance ().Show ("Levels");
+			MenuController.getInstance ().Show ("LevelsPanel");
 			// Called after showing the panel so LevelSelection buttons are found while active;
 			// Find only returns active objects.
 			Levels.init(Levels.getLevelType(), Levels.getTruck(), difficulty);

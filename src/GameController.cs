@@ -97,6 +97,18 @@ public class GameController : MonoBehaviour {
 	void Start () {
 		PaymentSystem.SetInfoPopup(infoPanel);
 		changeStatus(status.START);
+		
+		// Rain levels bring rain, its sound and thunder; snow levels bring snow.
+		switch(Levels.getLevel().Type){
+		case Levels.LevelTypes.RAIN:
+			NGUITools.SetActive(rainParticle, true);
+			SoundManager.getInstance().PlayMusic(rain);
+			StartCoroutine("PlayThunder");
+			break;
+		case Levels.LevelTypes.SNOW:
+			NGUITools.SetActive(snowParticle, true);
+			break;
+		}
 	}
 	
 	// Update is called once per frame
@@ -191,6 +203,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void showAchievements(){
+		Social.ShowAchievementsUI();
 	}
 	
 	public void showRate(){
@@ -266,6 +279,7 @@ public class GameController : MonoBehaviour {
 	}
 	
 	public void restoreInapps(){
+		PaymentSystem.restorePayments();
 	}
 
 	public void pauseGame(){
@@ -412,6 +426,11 @@ public class GameController : MonoBehaviour {
 			if(!PlayerPrefs.HasKey("access"))
 				MGAdsManager.getInstance().ShowAd("gamewon");
 			won = true;
+			// NextLevel plays the level that follows this one.
+			foreach(SingleLevel l in Levels.getAllLevels()){
+				if(l.number == Levels.currentLevel + 1)
+					nextLevelObject = l;
+			}
 			NGUITools.SetActive(stopEngine, false);
 			NGUITools.SetActive(endPanel, true);
 			uiTimer.pauseTimer();

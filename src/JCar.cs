@@ -79,7 +79,7 @@ public class JCar : MonoBehaviour
 	float shiftDelay;
 	float wantedRPM;
 	float motorRPM;
-	bool isIdle = true;
+	public bool isIdle = true;
 	float killEngine;
 	
 	/// <summary>

@@ -529,11 +529,17 @@ public class Levels : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Only clears the level list; the parameters are not used here.
+	/// Fills the level list with one Level per SingleLevel asset, numbered from 1, saved under the
+	/// given weather type, truck and difficulty.
 	/// </summary>
 	public static void init(LevelTypes type, TruckTypes truck, Difficulty diff)
 	{
+		init();
 		_currentLevels.Clear();
+		for (int i = 1; i <= dbLevels.Length; i++)
+		{
+			_currentLevels.Add(new Level(i, type, truck, diff));
+		}
 	}
 	
 	public static List<Levels.Level> getLevels()
@@ -628,8 +634,7 @@ public class Levels : MonoBehaviour
 	
 	public static Level getLevel()
 	{
-		// The fallback clears the list, so the indexing below fails unless levels are added
-		// elsewhere first.
+		// With no level picked yet, the list falls back to the NORMAL, TRUCK_1, NORMAL saves.
 		if (currentLevelObject == null)
 		{
 			init(LevelTypes.NORMAL, TruckTypes.TRUCK_1, Difficulty.NORMAL);

@@ -93,6 +93,8 @@ public class MenuController : MonoBehaviour {
 		if (Application.internetReachability != NetworkReachability.NotReachable )
 			FacebookManager.Init();
 		
+		SoundManager.getInstance().PlayMusic(music);
+		
 		
 	}
 	
@@ -216,10 +218,10 @@ public class MenuController : MonoBehaviour {
 	}
 	
 	public void showAchievements(){
-		
+		Social.ShowAchievementsUI();
 	}
 	public void showScore(){
-
+		Social.ShowLeaderboardUI();
 	}
 	public void showRate(){
 		Rate.getInstance().ratePopup.Show();
@@ -228,7 +230,7 @@ public class MenuController : MonoBehaviour {
 
 	
 	public void restoreInapps(){
-		
+		PaymentSystem.restorePayments(Menu.getInstance().gameObject);
 	}
 	
 	/// <summary>

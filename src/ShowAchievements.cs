@@ -4,11 +4,12 @@ using System.Collections;
 public class ShowAchievements : MonoBehaviour {
 		
 	/// <summary>
-	/// The click only logs; the coroutine below is not started here.
+	/// The achievements open after a one-second delay, as the score does.
 	/// </summary>
 	private void OnClick () 
 	{
         Debug.Log("CLICK");
+        StartCoroutine("ShowAchiGC");
 	}
 
     IEnumerator ShowAchiGC()
@@ -16,5 +17,6 @@ public class ShowAchievements : MonoBehaviour {
         Debug.Log("ShowAchiGC");
         yield return new WaitForSeconds(1);
         Debug.Log("ShowAchiGC AFTER");
+        MenuController.getInstance().showAchievements();
     }
 }

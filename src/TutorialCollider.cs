@@ -16,11 +16,11 @@ public class TutorialCollider : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider col){
 		
-		// Fires only for the first thing entering the trigger; the parent must carry a Tutorial
+		// Fires only for the first thing entering the trigger; the parent must carry a UITutorial
 		// component.
 		if(!_isDone){
 			_isDone = true;
-			Tutorial tutorial = transform.parent.GetComponent<Tutorial>();
+			UITutorial tutorial = transform.parent.GetComponent<UITutorial>();
 			tutorial.showStep(gameObject.name);
 		}
 	}
