@@ -150,7 +150,10 @@ static class Program
 			Console.WriteLine(Help);
 			return;
 		}
+		string scene = Application.loadedLevelName;
 		EngineLoop.Frame(FrameTime);
+		// A newly loaded scene is shown for a frame before the player can touch it.
+		if (scene != Application.loadedLevelName) EngineLoop.Frame(FrameTime);
 	}
 
 	/// <summary>The solid colliders of an object and its children, or its own when it has only triggers.</summary>
@@ -165,7 +168,7 @@ static class Program
 
 	static void Show(GameObject g)
 	{
-		Console.WriteLine(EngineLoop.PathOf(g) + ": " + (g.activeInHierarchy ? "active" : "inactive"));
+		Console.WriteLine(EngineLoop.PathOf(g) + ": " + (g.activeInHierarchy ? "active" : "inactive") + ", at " + g.transform.position + ", turned " + g.transform.eulerAngles);
 		foreach (UIWidget w in g.GetComponentsInChildren<UIWidget>(true))
 		{
 			string what = w is UILabel ? "\"" + ((UILabel)w).text + "\""
@@ -173,5 +176,7 @@ static class Program
 				: w is UISprite ? "sprite " + ((UISprite)w).spriteName : "widget";
 			Console.WriteLine("  " + EngineLoop.PathOf(w.gameObject) + (w.gameObject.activeInHierarchy ? "" : " (hidden)") + ": " + what);
 		}
+		foreach (UIProgressBar b in g.GetComponentsInChildren<UIProgressBar>(true))
+			Console.WriteLine("  " + EngineLoop.PathOf(b.gameObject) + ": bar value " + b.value.ToString("F2") + (b is UIScrollBar ? ", size " + ((UIScrollBar)b).barSize.ToString("F2") : ""));
 	}
 }

@@ -98,8 +98,8 @@ public class GameController : MonoBehaviour {
 		PaymentSystem.SetInfoPopup(infoPanel);
 		changeStatus(status.START);
 		
-		// Rain levels bring rain, its sound and thunder; snow levels bring snow.
-		switch(Levels.getLevel().Type){
+		// The weather picked in the menu: rain brings rain, its sound and thunder; snow brings snow.
+		switch(Levels.getLevelType()){
 		case Levels.LevelTypes.RAIN:
 			NGUITools.SetActive(rainParticle, true);
 			SoundManager.getInstance().PlayMusic(rain);
@@ -235,8 +235,10 @@ public class GameController : MonoBehaviour {
 	}
 
 	public void restartGame(){
-		// Status resets before the level restarts, unlike nextLevel, which restarts first.
+		// Status resets before the level restarts, unlike nextLevel, which restarts first. The truck
+		// is made ready to drive again, as nextLevel does.
 		changeStatus(status.START);
+		truck.GetComponent<Truck>().restart();
 		Levels.getInstance().restart();
 	}
 

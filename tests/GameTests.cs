@@ -1,0 +1,141 @@
+using Xunit;
+
+/// <summary>The game's jobs, typed into the running game.</summary>
+public class GameTests
+{
+	const string ModeLevel1 = "click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal\nclick Menu/LevelsSelection/Grid/1\n";
+	const string CareerLevel1 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\n";
+
+	[Fact]
+	public void G1_StartALevel()
+	{
+		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine");
+		p.Shows("Level_1: active");
+		p.Shows("Level_2: inactive");
+		p.Shows("Truck_1: active, at (0.0, 0.0, 1000.0)");
+		p.Shows("  UI/Timer/Time: \"00:00\"");
+		p.Shows("UI/Controls/Left: active");
+		p.Shows("UI/StopEngine: inactive");
+	}
+
+	[Fact]
+	public void G2_DriveWithTheOnScreenControls()
+	{
+		Play p = new Play(ModeLevel1 + "press UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\nrelease UI/Controls/Left/Throttle\n"
+			+ "press UI/Controls/Left/SteerLeft\nwait 1\nshow Truck_1/WheelFR\nrelease UI/Controls/Left/SteerLeft\n"
+			+ "press UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\nrelease UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\n"
+			+ "click UI/GearShift\nwait 0.5\nshow UI/GearShift/Handle", "{\"ints\":{\"Controlls_GearShift\":1}}");
+		p.Shows("Running");
+		p.Shows("  UI/Timer/Time: \"00:01\"");
+		Assert.Matches("Truck_1/WheelFR: active, at [^\n]*, turned \\(0\\.0, 3[0-5][0-9]\\.[0-9], 0\\.0\\)", p.Output);
+		p.Shows("Truck_1/RedLight: active");
+		p.Shows("Truck_1/RedLight: inactive");
+		p.Shows("UI/GearShift/Handle: active, at (0.0, -23.0, 0.0)");
+	}
+
+	[Fact]
+	public void G3_CheckpointsObstaclesTrailer()
+	{
+		Play p = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Down\nclick Menu/ModeSelection/Down\nclick Menu/ModeSelection/Scroll/Truck_3/Normal\n"
+			+ "click Menu/LevelsSelection/Grid/41\nshow Trailer\nshow Trailer/Leg\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
+			+ "enter Truck_3 Level_41/Checkpoints/Checkpoint_1\nshow Level_41/Checkpoints/Checkpoint_1\nenter Truck_3/Hitch Trailer/Hitch\nshow Trailer/Leg\n"
+			+ "collide Trailer Level_41/Obstacle\nshow UIObstacle\nshow UI/Timer\ncollide Trailer Level_41/Obstacle",
+			"{\"ints\":{\"truck_3_unlocked\":1,\"NORMAL_NORMAL_TRUCK_1_Unlock_41\":1}}");
+		p.Shows("Trailer: active, at (0.0, 0.0, 41020.0)");
+		p.Shows("Trailer/Leg: active");
+		p.Shows("Level_41/Checkpoints/Checkpoint_1: inactive");
+		p.Shows("Trailer connected");
+		p.Shows("Trailer/Leg: inactive");
+		p.Shows("  UIObstacle/Penalty/Points: \"+5 s\"");
+		p.Shows("  UI/Timer/Time: \"00:06\"");
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(p.Output, "Remove Points"));
+	}
+
+	[Fact]
+	public void G4_ParkStopTheEngineEndPanelSave()
+	{
+		Play p = new Play(ModeLevel1 + "velocity Truck_1 0 0 5\n" + Play.Park("Truck_1", 1) + "show UI/StopEngine\nvelocity Truck_1 0 0 0\nwait 0.1\nshow UI/StopEngine\n"
+			+ "click UI/StopEngine\nshow UI/EndPanel\nshow UI/EndPanel/Win\nshow UI/EndPanel/Score/ParkingBadge\nshow UI/EndPanel/Win/HighScore");
+		p.Shows("UI/StopEngine: inactive");
+		p.Shows("UI/StopEngine: active");
+		p.Shows("  UI/EndPanel/Score/CleanPoints: \"2000\"");
+		p.Shows("  UI/EndPanel/Score/PrecisionPoints: \"1999\"");
+		p.Shows("UI/EndPanel/Win: active");
+		p.Shows("UI/EndPanel/Score/ParkingBadge: active");
+		p.Shows("UI/EndPanel/Win/HighScore: active");
+		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_1_1"));
+		Assert.True(p.Int("NORMAL_NORMAL_TRUCK_1_Score_1") > 8000);
+		Assert.Equal(1, p.Int("NORMAL_NORMAL_TRUCK_1_Unlock_2"));
+		Assert.Equal(3f, p.Float("truck_1stars"));
+	}
+
+	[Fact]
+	public void G5_PauseResumeRestartMenu()
+	{
+		Play p = new Play(ModeLevel1 + "press UI/Controls/Left/Throttle\nwait 1\nclick UI/Pause\nshow UI/PausePanel\nwait 2\nshow UI/Timer\n"
+			+ "click UI/PausePanel/Resume\nwait 1\nshow UI/Timer\nclick UI/Pause\nclick UI/PausePanel/Restart\nclick UI/Confirm/Yes\n"
+			+ "show UI/PausePanel\nshow UI/Timer\nshow Truck_1\nrelease UI/Controls/Left/Throttle\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\n"
+			+ "click UI/Pause\nclick UI/PausePanel/Menu\nshow Menu");
+		p.Shows("UI/PausePanel: active");
+		p.Shows("  UI/Timer/Time: \"00:01\"\n> click UI/PausePanel/Resume");
+		p.Shows("  UI/Timer/Time: \"00:02\"");
+		p.Shows("UI/PausePanel: inactive");
+		p.Shows("  UI/Timer/Time: \"00:00\"");
+		p.Shows("Truck_1: active, at (0.0, 0.0, 1000.0)");
+		Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(p.Output, "\nRunning").Count);
+		p.Shows("Menu: active");
+	}
+
+	[Fact]
+	public void G6_NextLevelAndSkipLevel()
+	{
+		Play p = new Play(ModeLevel1 + Play.Park("Truck_1", 1) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\nshow Level_2\nshow UI/EndPanel\n"
+			+ Play.Park("Truck_1", 2) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\nshow Level_3\n"
+			+ "press UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\nenter Truck_1 Level_3/Objective\nclick UI/StopEngine\n"
+			+ "show UI/EndPanel/Lost\nclick UI/EndPanel/Lost/Skip\nclick UI/Skip/Buy\nshow UI/PaymentInfo\nshow Level_4\n"
+			+ "click UI/EndPanel/Lost/Skip\nclick UI/Skip/Watch\nshow Level_4");
+		p.Shows("Level_2: active");
+		p.Shows("UI/EndPanel: inactive");
+		p.Shows("Level_3: active");
+		p.Shows("UI/EndPanel/Lost: active");
+		p.Shows("  UI/PaymentInfo/Label: \"Payment failed\"");
+		p.Shows("Level_4: inactive");
+		p.Shows("Level_4: active");
+		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_1_2"));
+		Assert.Equal(1, p.Int("NORMAL_NORMAL_TRUCK_1_Unlock_4"));
+	}
+
+	[Fact]
+	public void G7_ShareAdCameraViewTutorial()
+	{
+		Play p = new Play(ModeLevel1 + "enter Truck_1 Tutorial/Drive\nshow UI/Tips/Drive\nclick UI/Tips/Next\nshow UI/Tips/Park\nclick UI/Tips/Hide\n"
+			+ "click UI/Cameras/Top\nwait 0.1\nshow PlayerCamera\n" + Play.Park("Truck_1", 1) + "click UI/StopEngine\nclick UI/EndPanel/Win/Share\nclick UI/EndPanel/MoreGames");
+		p.Shows("UI/Tips/Drive: active");
+		p.Shows("UI/Tips/Park: active");
+		Assert.Equal(1, p.Int("tutorial_Tutorial"));
+		p.Shows("PlayerCamera: active, at (0.0, 30.0, 998.0)");
+		Assert.Matches("\\[facebook\\] would post: scored [1-9][0-9]+ on level 1", p.Output);
+		p.Shows("[ads] showing moregames ad");
+	}
+
+	[Fact]
+	public void RainLevelStartsRainAndThunder()
+	{
+		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Weather/RAIN\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41",
+			"{\"ints\":{\"rain_unlocked\":1}}");
+		p.Shows("Rain: active");
+		p.Shows("[audio] SoundManager plays rain (loop)");
+		p.Shows("Play Thunder\n[audio] SoundManager plays thunder");
+	}
+
+	[Fact]
+	public void CareerWinShowsInTheLevelGridAndUnlocksTheNext()
+	{
+		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Levels/Grid/Level_1\n" + Play.Park("Truck_1", 1) + "click UI/StopEngine\nshow UI/EndPanel/Score/Total\n"
+			+ "click UI/EndPanel/Menu\n" + CareerLevel1 + "show Career/LevelsPanel/Levels/Grid/Level_1/CleanBadge\nshow Career/LevelsPanel/Levels/Grid/Level_2");
+		p.Shows("UI/EndPanel/Score/Total: \"");
+		p.Shows("Career/LevelsPanel/Levels/Grid/Level_1/CleanBadge: active");
+		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_2/Number: \"2\"");
+		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_1_1"));
+	}
+}
