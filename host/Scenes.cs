@@ -457,6 +457,7 @@ static class Scenes
 			car.backBar = Go("BackBar", g).AddComponent<RollBar>();
 			car.shiftCentre = Go("ShiftCentre", g).transform;
 			car.wheelDrive = JWheelDrive.Back;
+			g.AddComponent<AudioSource>().clip = Asset<AudioClip>("Sounds/engine");
 			g.AddComponent<MobileCarController>();
 			g.AddComponent<Drivetrain>();
 			g.AddComponent<CarDynamics>();

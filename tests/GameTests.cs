@@ -73,7 +73,7 @@ public class GameTests
 	public void G5_PauseResumeRestartMenu()
 	{
 		Play p = new Play(ModeLevel1 + "press UI/Controls/Left/Throttle\nwait 1\nclick UI/Pause\nshow UI/PausePanel\nwait 2\nshow UI/Timer\n"
-			+ "click UI/PausePanel/Resume\nwait 1\nshow UI/Timer\nclick UI/Pause\nclick UI/PausePanel/Restart\nclick UI/Confirm/Yes\n"
+			+ "click UI/PausePanel/Resume\nwait 1\nshow UI/Timer\nbackground\nshow UI/PausePanel\nclick UI/PausePanel/Restart\nclick UI/Confirm/Yes\n"
 			+ "show UI/PausePanel\nshow UI/Timer\nshow Truck_1\nrelease UI/Controls/Left/Throttle\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\n"
 			+ "click UI/Pause\nclick UI/PausePanel/Menu\nshow Menu");
 		p.Shows("UI/PausePanel: active");
@@ -116,6 +116,19 @@ public class GameTests
 		p.Shows("PlayerCamera: active, at (0.0, 30.0, 998.0)");
 		Assert.Matches("\\[facebook\\] would post: scored [1-9][0-9]+ on level 1", p.Output);
 		p.Shows("[ads] showing moregames ad");
+	}
+
+	[Fact]
+	public void WinningTheLastLevelOfAModeUnlocksTheNextModeAndHasNoNextLevel()
+	{
+		Play p = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal\nclick Menu/LevelsSelection/Grid/8\n"
+			+ Play.Park("Truck_1", 8) + "click UI/StopEngine\nwait 1\nshow UI/Unlocked\nshow UI/EndPanel/Win/Next\nclick UI/EndPanel/Menu\n"
+			+ "click Menu/Main/Play\nwait 0.5\nshow Menu/ModeSelection/Scroll/Truck_1/Racing/BackgroundUnlocked",
+			"{\"ints\":{\"NORMAL_NORMAL_TRUCK_1_Unlock_8\":1}}");
+		p.Shows("  UI/Unlocked/Popup/Text: \"You've unlocked Mode_2\"");
+		p.Shows("UI/EndPanel/Win/Next: inactive");
+		p.Shows("Menu/ModeSelection/Scroll/Truck_1/Racing/BackgroundUnlocked: active");
+		Assert.Equal(1, p.Int("truck1_racing_unlocked"));
 	}
 
 	[Fact]
