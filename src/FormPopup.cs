@@ -1,21 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Feedback form after a low rating; sending it counts as rated, so the game stops asking.
+/// Feedback form after a low rating: it closes or goes on like the store's rating popup, so sending
+/// it also counts as rated and the game stops asking.
 /// </summary>
-public class FormPopup : MonoBehaviour
+public class FormPopup : ItunesRatePopup
 {
-	public string url;
-	
-	public void Later()
-	{
-		NGUITools.SetActive(gameObject, false);
-	}
-	
 	public void Send()
 	{
-		PlayerPrefs.SetInt("rated", 1);
-		Application.OpenURL(url);
-		NGUITools.SetActive(gameObject, false);
+		GoToRate();
 	}
 }

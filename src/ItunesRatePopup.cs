@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Offers the store's rating page; going there counts as rated, so the game stops asking.
+/// Offers a page to rate the game on (the store's, or the feedback form's); going there counts as
+/// rated, so the game stops asking.
 /// </summary>
 public class ItunesRatePopup : MonoBehaviour
 {

@@ -270,7 +270,8 @@ public class JCar : MonoBehaviour
 			wheelAccelAxis = accelNew;
 		}
 		
-		// The first nonzero throttle marks the run as started, only once.
+		// The first nonzero throttle marks the run as started, once a run: CustomTruck.restart sets
+		// isIdle again for the next one.
 		if (wheelAccelAxis != 0 && isIdle) {
 			isIdle = false;
 			GameController.getInstance().changeStatus(GameController.status.RUNNING);	
