@@ -397,7 +397,8 @@ static class Scenes
 		GameObject page = Go("Page", mc.levelsWrapper);
 		Sprite<UI2DSprite>("Dot_1", page);
 		Sprite<UI2DSprite>("Dot_2", page);
-		GameObject weather = Go("Weather", levelsPanel);
+		// Like a difficulty, a weather goes on to the levels panel, one slide on.
+		GameObject weather = Go("Weather", difficultyPanel);
 		List<GameObject> weatherButtons = new List<GameObject>();
 		foreach (Levels.LevelTypes type in System.Enum.GetValues(typeof(Levels.LevelTypes)))
 		{

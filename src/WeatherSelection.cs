@@ -76,11 +76,13 @@ public class WeatherSelection : CustomWeatherSelection
 		}
 	
 		/// <summary>
-		/// Unlocks the group, loads its levels, fills the level buttons and shows the levels panel.
+		/// Unlocks the group, shows the levels panel, then loads its levels and fills the level
+		/// buttons, which Find only sees once the panel's levels are active.
 		/// </summary>
 		public override void gotoSelectedLevels ()
 		{
 				unlockLevels ();
+				MenuController.getInstance ().Show ("LevelsPanel");
 				Levels.setLevelType (type);
 				Levels.init (type, Levels.getTruck (), Levels.getDifficulty ());
 				var levels = Levels.getLevels ();
@@ -92,7 +94,6 @@ public class WeatherSelection : CustomWeatherSelection
 						lb.setLevel (levels [count]);
 						count++;
 				}
-				MenuController.getInstance ().Show ("LevelsPanel");
 		}
 	
 	

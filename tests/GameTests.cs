@@ -134,8 +134,10 @@ public class GameTests
 	[Fact]
 	public void RainLevelStartsRainAndThunder()
 	{
-		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Weather/RAIN\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41",
+		Play p = new Play("click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nwait 0.5\n"
+			+ "show Career/LevelsPanel/Levels/Grid\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41",
 			"{\"ints\":{\"rain_unlocked\":1}}");
+		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"");
 		p.Shows("Rain: active");
 		p.Shows("[audio] SoundManager plays rain (loop)");
 		p.Shows("Play Thunder\n[audio] SoundManager plays thunder");

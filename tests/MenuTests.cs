@@ -44,7 +44,7 @@ public class MenuTests
 	{
 		Play p = new Play("click Menu/Main/CareerButton\nclick Career/TruckPanel/Right\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\n"
 			+ "show Career/DifficultyPanel\nclick Career/DifficultyPanel/RACING\nwait 0.5\nshow Career/LevelsPanel/Levels\n"
-			+ "click Career/LevelsPanel/Weather/RAIN\nshow PaymentInfo\nclick Career/LevelsPanel/Back\nwait 0.5\nclick Career/DifficultyPanel/Back\nwait 0.5\nshow Career/TruckPanel");
+			+ "click Career/LevelsPanel/Back\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nshow PaymentInfo\nclick Career/DifficultyPanel/Back\nwait 0.5\nshow Career/TruckPanel");
 		p.Shows("Career/DifficultyPanel: active, at (0.0, 0.0, 0.0)");
 		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"\n  Career/LevelsPanel/Levels/Grid/Level_2/Number: \"\"");
 		p.Shows("  PaymentInfo/Label: \"Payment failed\"");
