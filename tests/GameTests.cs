@@ -40,7 +40,7 @@ public class GameTests
 			+ "click Menu/LevelsSelection/Grid/41\nshow Trailer\nshow Trailer/Leg\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
 			+ "enter Truck_3 Level_41/Checkpoints/Checkpoint_1\nshow Level_41/Checkpoints/Checkpoint_1\nenter Truck_3/Hitch Trailer/Hitch\nshow Trailer/Leg\n"
 			+ "collide Trailer Level_41/Obstacle\nshow UIObstacle\nshow UI/Timer\ncollide Trailer Level_41/Obstacle",
-			"{\"ints\":{\"truck_3_unlocked\":1,\"NORMAL_NORMAL_TRUCK_1_Unlock_41\":1}}");
+			Play.Stars(14, ",\"ints\":{\"NORMAL_NORMAL_TRUCK_1_Unlock_41\":1}"));
 		p.Shows("Trailer: active, at (0.0, 0.0, 41020.0)");
 		p.Shows("Trailer/Leg: active");
 		p.Shows("Level_41/Checkpoints/Checkpoint_1: inactive");
@@ -121,10 +121,8 @@ public class GameTests
 	[Fact]
 	public void WinningTheLastLevelOfAModeUnlocksTheNextModeAndHasNoNextLevel()
 	{
-		Play p = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal\nclick Menu/LevelsSelection/Grid/8\n"
-			+ Play.Park("Truck_1", 8) + "click UI/StopEngine\nwait 1\nshow UI/Unlocked\nshow UI/EndPanel/Win/Next\nclick UI/EndPanel/Menu\n"
-			+ "click Menu/Main/Play\nwait 0.5\nshow Menu/ModeSelection/Scroll/Truck_1/Racing/BackgroundUnlocked",
-			"{\"ints\":{\"NORMAL_NORMAL_TRUCK_1_Unlock_8\":1}}");
+		Play p = new Play(Play.WinLevels(8) + "wait 1\nshow UI/Unlocked\nshow UI/EndPanel/Win/Next\nclick UI/EndPanel/Menu\n"
+			+ "click Menu/Main/Play\nwait 0.5\nshow Menu/ModeSelection/Scroll/Truck_1/Racing/BackgroundUnlocked");
 		p.Shows("  UI/Unlocked/Popup/Text: \"You've unlocked Mode_2\"");
 		p.Shows("UI/EndPanel/Win/Next: inactive");
 		p.Shows("Menu/ModeSelection/Scroll/Truck_1/Racing/BackgroundUnlocked: active");
@@ -134,9 +132,11 @@ public class GameTests
 	[Fact]
 	public void RainLevelStartsRainAndThunder()
 	{
-		Play p = new Play("click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nwait 0.5\n"
-			+ "show Career/LevelsPanel/Levels/Grid\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41",
-			"{\"ints\":{\"rain_unlocked\":1}}");
+		// Rain opens once 32 levels are unlocked.
+		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\nclick Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\n"
+			+ "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41");
+		Assert.Equal(1, p.Int("rain_unlocked"));
+		p.DoesNotShow("purchase of unlock_rain_levels");
 		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"");
 		p.Shows("Rain: active");
 		p.Shows("[audio] SoundManager plays rain (loop)");

@@ -59,7 +59,7 @@ public class MenuTests
 		Play locked = new Play(Play.ToModeLevels(1, "FreeRide") + "show Menu/ModeInfo");
 		locked.Shows("Menu/ModeInfo: active");
 		locked.DoesNotShow("scene preGame");
-		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer", "{\"ints\":{\"truck1_freeride_unlocked\":1}}");
+		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer", Play.Stars(8));
 		p.Shows("[engine] scene preGame loaded");
 		p.Shows("Level_1: inactive");
 		p.Shows("  UI/Timer/Time: \"00:01\"");

@@ -52,6 +52,29 @@ public class Play
 		return s + "click Menu/ModeSelection/Scroll/Truck_" + truck + "/" + mode + "\n";
 	}
 
+	/// <summary>Saved badges on the first levels: stars earned, which unlock trucks and modes.</summary>
+	public static string Stars(int levels, string more = "")
+	{
+		string s = "{\"strings\":{";
+		for (int n = 1; n <= levels; n++) s += (n > 1 ? "," : "") + "\"NORMAL_NORMAL_TRUCK_1_" + n + "\":\"111\"";
+		return s + "}" + more + "}";
+	}
+
+	/// <summary>Wins the career levels 1 to last from the mode menu, each mode from its level grid.</summary>
+	public static string WinLevels(int last)
+	{
+		string[] modes = { "1 Normal", "1 Racing", "2 Normal", "1 Extreme" };
+		string s = "";
+		for (int n = 1; n <= last; n++)
+		{
+			string[] mode = modes[(n - 1) / 8].Split(' ');
+			if (n % 8 != 1) s += "click UI/EndPanel/Win/Next\n";
+			else s += (n > 1 ? "click UI/EndPanel/Menu\n" : "") + ToModeLevels(int.Parse(mode[0]), mode[1]) + "click Menu/LevelsSelection/Grid/" + n + "\n";
+			s += Park("Truck_" + mode[0], n) + "click UI/StopEngine\n";
+		}
+		return s;
+	}
+
 	/// <summary>Drives off, passes the level's checkpoints and parks on its objective.</summary>
 	public static string Park(string truck, int level)
 	{
