@@ -120,9 +120,9 @@ static class Program
 		case "enter":
 		case "exit":
 		case "collide":
+			Collider other = Find(a[2]).GetComponent<Collider>();
 			foreach (Collider c in Colliders(Find(a[1])))
 			{
-				Collider other = Find(a[2]).GetComponent<Collider>();
 				if (a[0] == "collide") Contacts.Collide(c, other);
 				else Contacts.Trigger(c, other, a[0] == "enter");
 			}

@@ -57,10 +57,8 @@ public class PaymentSystem
 	
 	private static bool buy(string product)
 	{
-		showStatus("pending");
-		if (Application.internetReachability == NetworkReachability.NotReachable)
+		if (!connect())
 		{
-			showStatus("internet_error");
 			return false;
 		}
 		if (!Store.purchase(product))
@@ -82,10 +80,8 @@ public class PaymentSystem
 	/// </summary>
 	public static void restorePayments(GameObject receiver)
 	{
-		showStatus("pending");
-		if (Application.internetReachability == NetworkReachability.NotReachable)
+		if (!connect())
 		{
-			showStatus("internet_error");
 			return;
 		}
 		int restored = 0;
@@ -108,6 +104,20 @@ public class PaymentSystem
 		{
 			receiver.SendMessage("purchaseSuccessful");
 		}
+	}
+	
+	/// <summary>
+	/// Shows "pending", then the internet error when the store can't be reached.
+	/// </summary>
+	private static bool connect()
+	{
+		showStatus("pending");
+		if (Application.internetReachability == NetworkReachability.NotReachable)
+		{
+			showStatus("internet_error");
+			return false;
+		}
+		return true;
 	}
 	
 	private static void showStatus(string status)

@@ -255,7 +255,7 @@ public class UIPlayTween : MonoBehaviour
 
 	public void Play(bool forward)
 	{
-		GameObject target = tweenTarget ?? (gameObject != null ? gameObject : null);
+		GameObject target = tweenTarget ?? gameObject;
 		if (target == null || !target.activeInHierarchy) return;
 		UITweener[] tweens = includeChildren ? target.GetComponentsInChildren<UITweener>(true) : new[] { target.GetComponent<UITweener>() };
 		foreach (UITweener tw in tweens)
