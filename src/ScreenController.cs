@@ -1,13 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the menu's choices across scenes. currentTruck and currentLevel are views of the selection
-/// Levels keeps, so the mode menu, the career menu and the game always agree on them.
+/// Keeps the menu's choices across scenes. currentTruck, currentLevel and currentMode are views of the
+/// selection Levels keeps, so the mode menu, the career menu and the game always agree on them.
 /// </summary>
 public class ScreenController : MonoBehaviour
 {
-	public SingleMode currentMode;
-	
 	public string menuCurrentSceneView;
 	
 	private static ScreenController _instance = null;
@@ -43,12 +41,11 @@ public class ScreenController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The level asset numbered Levels.currentLevel. Picking one from the mode menu selects it in the
-	/// mode menu's level list, the one Levels.getLevel falls back to.
+	/// The level asset numbered Levels.currentLevel. Picking one selects it in the level list already
+	/// chosen, the career's or the mode menu's.
 	/// </summary>
 	public SingleLevel currentLevel {
 		get {
-			Levels.init();
 			foreach (SingleLevel level in Levels.getAllLevels())
 			{
 				if (level.number == Levels.currentLevel)
@@ -59,8 +56,33 @@ public class ScreenController : MonoBehaviour
 			return null;
 		}
 		set {
-			Levels.init(Levels.LevelTypes.NORMAL, Levels.TruckTypes.TRUCK_1, Levels.Difficulty.NORMAL);
 			Levels.setLevel(value.number);
+		}
+	}
+	
+	/// <summary>
+	/// In a free ride the chosen truck's Free Ride mode, else the mode whose levels hold currentLevel.
+	/// Picking one in the mode menu selects its truck, a free ride or not, no weather, the mode menu's
+	/// level list and the mode's first level.
+	/// </summary>
+	public SingleMode currentMode {
+		get {
+			SingleLevel level = currentLevel;
+			foreach (SingleMode mode in Resources.LoadAll("Modes", typeof(SingleMode)))
+			{
+				if (Levels.getMode() == Levels.Mods.FREERIDE ? mode.difficulty == Modes.ModeTypes.FREE_RIDE && mode.truck == currentTruck : System.Array.IndexOf(mode.levels, level) >= 0)
+				{
+					return mode;
+				}
+			}
+			return null;
+		}
+		set {
+			currentTruck = value.truck;
+			Levels.setMode(value.difficulty == Modes.ModeTypes.FREE_RIDE ? Levels.Mods.FREERIDE : Levels.Mods.CAREER);
+			Levels.setLevelType(Levels.LevelTypes.NORMAL);
+			Levels.init(Levels.LevelTypes.NORMAL, Levels.TruckTypes.TRUCK_1, Levels.Difficulty.NORMAL);
+			currentLevel = value.levels[0];
 		}
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A level asset. number is its place among all levels (1-72 the career in order, 73-75 the free
 /// rides), levelNumber its place in its mode. Its progress is the one saved for its number under the
-/// mode menu's selection (NORMAL, TRUCK_1, NORMAL).
+/// mode menu's selection (NORMAL, TRUCK_1, NORMAL); a mode's first level is always unlocked.
 /// </summary>
 public class SingleLevel : ScriptableObject
 {
@@ -18,7 +18,7 @@ public class SingleLevel : ScriptableObject
 	
 	public bool unlocked {
 		get {
-			return progress().Unlocked;
+			return levelNumber == 1 || progress().Unlocked;
 		}
 		set {
 			progress().Unlocked = value;

@@ -4,18 +4,31 @@ using Xunit;
 public class GameTests
 {
 	const string ModeLevel1 = "click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal\nclick Menu/LevelsSelection/Grid/1\n";
-	const string CareerLevel1 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\n";
 
 	[Fact]
 	public void G1_StartALevel()
 	{
-		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine");
+		// Rain opens once 32 levels are unlocked; level 16 opens truck 1's free ride.
+		const string careerTruck1 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\n";
+		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\n"
+			+ "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine\nshow Rain\nwait 41\n"
+			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/FreeRide\nshow Level_1\nshow UI/FreeRideTips/Tip\n"
+			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + ModeLevel1 + "show Rain");
+		Assert.Equal(1, p.Int("rain_unlocked"));
+		p.DoesNotShow("purchase of unlock_rain_levels");
+		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"");
 		p.Shows("Level_1: active");
 		p.Shows("Level_2: inactive");
 		p.Shows("Truck_1: active, at (0.0, 0.0, 1000.0)");
 		p.Shows("  UI/Timer/Time: \"00:00\"");
 		p.Shows("UI/Controls/Left: active");
 		p.Shows("UI/StopEngine: inactive");
+		p.Shows("Rain: active");
+		p.Shows("[audio] SoundManager plays rain (loop)");
+		p.Shows("Play Thunder\n[audio] SoundManager plays thunder");
+		p.Shows("Level_1: inactive");
+		p.Shows("UI/FreeRideTips/Tip: active");
+		p.Shows("Rain: inactive");
 	}
 
 	[Fact]
@@ -130,27 +143,16 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RainLevelStartsRainAndThunder()
+	public void CareerNextAndSkipKeepTheCareersTruckAndDifficulty()
 	{
-		// Rain opens once 32 levels are unlocked.
-		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\nclick Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\n"
-			+ "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Rain\nwait 41");
-		Assert.Equal(1, p.Int("rain_unlocked"));
-		p.DoesNotShow("purchase of unlock_rain_levels");
-		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"");
-		p.Shows("Rain: active");
-		p.Shows("[audio] SoundManager plays rain (loop)");
-		p.Shows("Play Thunder\n[audio] SoundManager plays thunder");
-	}
-
-	[Fact]
-	public void CareerWinShowsInTheLevelGridAndUnlocksTheNext()
-	{
-		Play p = new Play(CareerLevel1 + "click Career/LevelsPanel/Levels/Grid/Level_1\n" + Play.Park("Truck_1", 1) + "click UI/StopEngine\nshow UI/EndPanel/Score/Total\n"
-			+ "click UI/EndPanel/Menu\n" + CareerLevel1 + "show Career/LevelsPanel/Levels/Grid/Level_1/CleanBadge\nshow Career/LevelsPanel/Levels/Grid/Level_2");
-		p.Shows("UI/EndPanel/Score/Total: \"");
-		p.Shows("Career/LevelsPanel/Levels/Grid/Level_1/CleanBadge: active");
-		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_2/Number: \"2\"");
-		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_1_1"));
+		const string career2 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Right\nwait 0.5\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\n";
+		Play p = new Play(career2 + "click Career/LevelsPanel/Levels/Grid/Level_1\n" + Play.Park("Truck_2", 1) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\n"
+			+ Play.Park("Truck_2", 2) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
+			+ "enter Truck_2 Level_3/Objective\nclick UI/StopEngine\nclick UI/EndPanel/Lost/Skip\nclick UI/Skip/Watch\nshow Level_4\n"
+			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + career2 + "show Career/LevelsPanel/Levels/Grid/Level_2/CleanBadge");
+		p.Shows("Level_4: active");
+		p.Shows("Career/LevelsPanel/Levels/Grid/Level_2/CleanBadge: active");
+		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_2_1"));
+		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_2_2"));
 	}
 }

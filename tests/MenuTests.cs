@@ -37,6 +37,9 @@ public class MenuTests
 		p.Shows("  Menu/LevelsSelection/Grid/2/Star_1 (hidden)");
 		p.Shows("[engine] scene preGame loaded");
 		p.Shows("Level_1: active");
+		// 20 stars open truck 2 and its Normal mode, whose first level opens with it.
+		Play truck2 = new Play(Play.ToModeLevels(2, "Normal") + "click Menu/LevelsSelection/Grid/17\nshow Level_17", Play.Stars(7));
+		truck2.Shows("Level_17: active");
 	}
 
 	[Fact]
@@ -59,10 +62,13 @@ public class MenuTests
 		Play locked = new Play(Play.ToModeLevels(1, "FreeRide") + "show Menu/ModeInfo");
 		locked.Shows("Menu/ModeInfo: active");
 		locked.DoesNotShow("scene preGame");
-		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer", Play.Stars(8));
+		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\nshow UI/FreeRideTips/Tip\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\nclick UI/Pause\nclick UI/PausePanel/Menu\n"
+			+ "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1", Play.Stars(8));
 		p.Shows("[engine] scene preGame loaded");
 		p.Shows("Level_1: inactive");
+		p.Shows("UI/FreeRideTips/Tip: active");
 		p.Shows("  UI/Timer/Time: \"00:01\"");
+		p.Shows("Level_1: active");
 	}
 
 	[Fact]

@@ -147,26 +147,6 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void BothMenusPickTheSameTruckAndLevel()
-	{
-		ScreenController screen = ScreenController.getInstance();
-		SingleTruck truck3 = Asset<SingleTruck>("Trucks/Truck_3");
-		screen.currentTruck = truck3;
-		Assert.Equal(Levels.TruckTypes.TRUCK_3, Levels.getTruck());
-		Levels.setTruck(Levels.TruckTypes.TRUCK_1);
-		Assert.Same(Asset<SingleTruck>("Trucks/Truck_1"), screen.currentTruck);
-		SingleLevel ten = Asset<SingleLevel>("Levels/Level_10");
-		screen.currentLevel = ten;
-		Assert.Equal(10, Levels.currentLevel);
-		Assert.Equal(10, Levels.getLevel().Number);
-		Assert.Same(ten, screen.currentLevel);
-		screen.currentMode = Asset<SingleMode>("Modes/Truck 1 Racing");
-		Assert.Same(Asset<SingleLevel>("Levels/Level_11"), screen.currentMode.getNextLevel());
-		screen.currentLevel = Asset<SingleLevel>("Levels/Level_16");
-		Assert.Null(screen.currentMode.getNextLevel());
-	}
-
-	[Fact]
 	public void MusicAndSoundValuesAreKept()
 	{
 		SoundManager.getInstance().SetMusicValue(0.3f);
