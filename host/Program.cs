@@ -48,12 +48,17 @@ static class Program
 		return g;
 	}
 
-	/// <summary>A player touches only what is shown and has its collider on.</summary>
+	/// <summary>
+	/// A player touches only what is shown on the screen, around the UI's centre, and has its collider
+	/// on. A scroll view's area stays on the screen while it moves its content.
+	/// </summary>
 	static GameObject Touchable(string path)
 	{
 		GameObject g = Find(path);
 		Collider c = g.GetComponent<Collider>();
 		if (!g.activeInHierarchy || (c != null && !c.enabled)) throw new ArgumentException("refused: " + path + " is " + (g.activeInHierarchy ? "disabled" : "inactive"));
+		Vector3 at = g.transform.position;
+		if (g.GetComponent<UIScrollView>() == null && Mathf.Abs(at.x) > Screen.width / 2f || Mathf.Abs(at.y) > Screen.height / 2f) throw new ArgumentException("refused: " + path + " is off the screen");
 		return g;
 	}
 

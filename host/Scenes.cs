@@ -352,6 +352,7 @@ static class Scenes
 			badges.gameObject.AddComponent<BadgesInfo>().type = t == 2 ? BadgesInfo.BagdeType.TRUCK_2 : BadgesInfo.BagdeType.TRUCK_3;
 		}
 		mc.truckLeftArrow = Button("Left", truckPanel, On(mc, "prevTruck"));
+		mc.truckLeftArrow.SetActive(false);
 		mc.truckRightArrow = Button("Right", truckPanel, On(mc, "nextTruck"));
 
 		GameObject difficultyPanel = Go("DifficultyPanel", career, x: 1280);

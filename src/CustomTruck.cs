@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Base of Truck: places the truck and its trailer, holds it still until it is driven and after the
 /// level ends, switches its lights, and counts its contacts with the level's "Objective" into
-/// GameController.checkpointsActive, which parking and the precision score read.
+/// GameController.checkpointsActive, which parking and the precision score read, and charges its
+/// obstacle hits.
 /// </summary>
 public class CustomTruck : MonoBehaviour
 {
@@ -114,11 +115,29 @@ public class CustomTruck : MonoBehaviour
 		}
 	}
 	
+	/// <summary>
+	/// The count starts again from 0 with each start, so exits from before it don't take it below 0.
+	/// </summary>
 	void OnTriggerExit(Collider col)
 	{
-		if (col.name == "Objective")
+		if (col.name == "Objective" && GameController.getInstance().checkpointsActive > 0)
 		{
 			GameController.getInstance().checkpointsActive--;
+		}
+	}
+	
+	/// <summary>
+	/// An obstacle hit costs its points once, as a hit with the trailer does.
+	/// </summary>
+	void OnCollisionEnter(Collision col)
+	{
+		if (col.gameObject.tag == "Obstacle")
+		{
+			Debug.Log("Remove Points");
+			int points = col.gameObject.GetComponent<Obstacle>().points;
+			GameController.getInstance().setFailTime(points);
+			UIObstacle.getInstance().showUI(points);
+			col.gameObject.tag = "Obstacle_Done";
 		}
 	}
 }

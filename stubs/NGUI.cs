@@ -101,7 +101,8 @@ public class UIProgressBar : MonoBehaviour
 
 public class UIScrollBar : UIProgressBar
 {
-	public float barSize = 1;
+	float mSize = 1;
+	public float barSize { get { return mSize; } set { mSize = Mathf.Clamp01(value); } }
 }
 
 public class UISlider : UIProgressBar { }

@@ -9,9 +9,10 @@ public class GameTests
 	public void G1_StartALevel()
 	{
 		// Rain opens once 32 levels are unlocked; level 16 opens truck 1's free ride.
+		// Thunder comes every 20 to 40 scaled seconds, and a level runs at 0.9 of real time.
 		const string careerTruck1 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\n";
 		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\n"
-			+ "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine\nshow Rain\nwait 41\n"
+			+ "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine\nshow Rain\nwait 45\n"
 			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/FreeRide\nshow Level_1\nshow UI/FreeRideTips/Tip\n"
 			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + ModeLevel1 + "show Rain");
 		Assert.Equal(1, p.Int("rain_unlocked"));
@@ -49,8 +50,7 @@ public class GameTests
 	[Fact]
 	public void G3_CheckpointsObstaclesTrailer()
 	{
-		Play p = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Down\nclick Menu/ModeSelection/Down\nclick Menu/ModeSelection/Scroll/Truck_3/Normal\n"
-			+ "click Menu/LevelsSelection/Grid/41\nshow Trailer\nshow Trailer/Leg\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
+		Play p = new Play(Play.ToModeLevels(3, "Normal") + "click Menu/LevelsSelection/Grid/41\nshow Trailer\nshow Trailer/Leg\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
 			+ "enter Truck_3 Level_41/Checkpoints/Checkpoint_1\nshow Level_41/Checkpoints/Checkpoint_1\nenter Truck_3/Hitch Trailer/Hitch\nshow Trailer/Leg\n"
 			+ "collide Trailer Level_41/Obstacle\nshow UIObstacle\nshow UI/Timer\ncollide Trailer Level_41/Obstacle",
 			Play.Stars(14, ",\"ints\":{\"NORMAL_NORMAL_TRUCK_1_Unlock_41\":1}"));
@@ -62,6 +62,9 @@ public class GameTests
 		p.Shows("  UIObstacle/Penalty/Points: \"+5 s\"");
 		p.Shows("  UI/Timer/Time: \"00:06\"");
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(p.Output, "Remove Points"));
+		Play truck1 = new Play(ModeLevel1 + "collide Truck_1 Level_1/Obstacle\nshow UIObstacle\n" + Play.Park("Truck_1", 1) + "click UI/StopEngine\nshow UI/EndPanel/Score");
+		truck1.Shows("  UIObstacle/Penalty/Points: \"+5 s\"");
+		truck1.Shows("  UI/EndPanel/Score/CleanPoints: \"1700\"");
 	}
 
 	[Fact]
@@ -86,9 +89,9 @@ public class GameTests
 	public void G5_PauseResumeRestartMenu()
 	{
 		Play p = new Play(ModeLevel1 + "press UI/Controls/Left/Throttle\nwait 1\nclick UI/Pause\nshow UI/PausePanel\nwait 2\nshow UI/Timer\n"
-			+ "click UI/PausePanel/Resume\nwait 1\nshow UI/Timer\nbackground\nshow UI/PausePanel\nclick UI/PausePanel/Restart\nclick UI/Confirm/Yes\n"
-			+ "show UI/PausePanel\nshow UI/Timer\nshow Truck_1\nrelease UI/Controls/Left/Throttle\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\n"
-			+ "click UI/Pause\nclick UI/PausePanel/Menu\nshow Menu");
+			+ "click UI/PausePanel/Resume\nwait 1\nshow UI/Timer\nrelease UI/Controls/Left/Throttle\n" + Play.Park("Truck_1", 1) + "background\nshow UI/PausePanel\n"
+			+ "click UI/PausePanel/Restart\nclick UI/Confirm/Yes\nexit Truck_1 Level_1/Objective\nshow UI/PausePanel\nshow UI/Timer\nshow Truck_1\n"
+			+ Play.Park("Truck_1", 1) + "click UI/StopEngine\nshow UI/EndPanel/Win\nclick UI/EndPanel/Menu\nshow Menu");
 		p.Shows("UI/PausePanel: active");
 		p.Shows("  UI/Timer/Time: \"00:01\"\n> click UI/PausePanel/Resume");
 		p.Shows("  UI/Timer/Time: \"00:02\"");
@@ -96,6 +99,7 @@ public class GameTests
 		p.Shows("  UI/Timer/Time: \"00:00\"");
 		p.Shows("Truck_1: active, at (0.0, 0.0, 1000.0)");
 		Assert.Equal(3, System.Text.RegularExpressions.Regex.Matches(p.Output, "\nRunning").Count);
+		p.Shows("UI/EndPanel/Win: active");
 		p.Shows("Menu: active");
 	}
 

@@ -30,8 +30,10 @@ public class MenuTests
 	[Fact]
 	public void M3_ChooseModeAndLevelAndStartIt()
 	{
-		Play p = new Play(Play.ToModeLevels(1, "Normal") + "show Menu/LevelsSelection\nclick Menu/LevelsSelection/Grid/2\n"
-			+ "click Menu/LevelsSelection/Grid/1\nshow Level_1");
+		const string truck3 = "Menu/ModeSelection/Scroll/Truck_3/Normal";
+		Play p = new Play("click Menu/Main/Play\nwait 0.5\nclick " + truck3 + "\nclick Menu/ModeSelection/Scroll/Truck_1/Normal\nshow Menu/LevelsSelection\n"
+			+ "click Menu/LevelsSelection/Grid/2\nclick Menu/LevelsSelection/Grid/1\nshow Level_1", refused: truck3 + " is off the screen");
+		p.Shows("error: refused: " + truck3 + " is off the screen");
 		p.Shows("  Menu/LevelsSelection/Header: \"Truck 1 Normal\"");
 		p.Shows("  Menu/LevelsSelection/Grid/1/Star_1: sprite star_off");
 		p.Shows("  Menu/LevelsSelection/Grid/2/Star_1 (hidden)");
@@ -45,9 +47,10 @@ public class MenuTests
 	[Fact]
 	public void M4_CareerByTruckDifficultyAndWeatherWithBackNavigation()
 	{
-		Play p = new Play("click Menu/Main/CareerButton\nclick Career/TruckPanel/Right\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\n"
+		Play p = new Play("click Menu/Main/CareerButton\nshow Career/TruckPanel/Left\nclick Career/TruckPanel/Right\nwait 0.5\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\n"
 			+ "show Career/DifficultyPanel\nclick Career/DifficultyPanel/RACING\nwait 0.5\nshow Career/LevelsPanel/Levels\n"
 			+ "click Career/LevelsPanel/Back\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nshow PaymentInfo\nclick Career/DifficultyPanel/Back\nwait 0.5\nshow Career/TruckPanel");
+		p.Shows("Career/TruckPanel/Left: inactive");
 		p.Shows("Career/DifficultyPanel: active, at (0.0, 0.0, 0.0)");
 		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"\n  Career/LevelsPanel/Levels/Grid/Level_2/Number: \"\"");
 		p.Shows("  PaymentInfo/Label: \"Payment failed\"");

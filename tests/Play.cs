@@ -8,14 +8,14 @@ using Xunit;
 
 /// <summary>
 /// Starts the game as the README does, from fresh PlayerPrefs (or the given ones), types the commands,
-/// and keeps what it printed and what it saved.
+/// and keeps what it printed and what it saved. Only the touch named as refused may be refused.
 /// </summary>
 public class Play
 {
 	public readonly string Output;
 	public readonly JsonElement Prefs;
 
-	public Play(string commands, string prefs = null)
+	public Play(string commands, string prefs = null, string refused = null)
 	{
 		string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
 		if (prefs != null) File.WriteAllText(file, prefs);
@@ -34,7 +34,7 @@ public class Play
 		File.Delete(file);
 		Assert.DoesNotContain("Exception:", Output);
 		Assert.DoesNotContain("Error:", Output);
-		Assert.DoesNotContain("error:", Output);
+		Assert.DoesNotContain("error:", refused == null ? Output : Output.Replace("error: refused: " + refused, ""));
 	}
 
 	public void Shows(string line) { Assert.Contains(line, Output); }
@@ -48,7 +48,7 @@ public class Play
 	public static string ToModeLevels(int truck, string mode)
 	{
 		string s = "click Menu/Main/Play\nwait 0.5\n";
-		for (int i = 1; i < truck; i++) s += "click Menu/ModeSelection/Down\n";
+		for (int i = 1; i < truck; i++) s += "click Menu/ModeSelection/Down\nwait 0.5\n";
 		return s + "click Menu/ModeSelection/Scroll/Truck_" + truck + "/" + mode + "\n";
 	}
 
