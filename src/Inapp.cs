@@ -20,10 +20,6 @@ public class Inapp : ScriptableObject
 			{
 				PlayerPrefs.SetInt(inappKey + "_unlocked", 1);
 			}
-			else
-			{
-				PlayerPrefs.DeleteKey(inappKey + "_unlocked");
-			}
 		}
 	}
 	

@@ -29,7 +29,6 @@ public class EventDelegate
 	object argument;
 
 	public EventDelegate(Callback callback) { this.callback = callback; }
-	public EventDelegate(MonoBehaviour target, string methodName) : this(target, methodName, null) { }
 	public EventDelegate(MonoBehaviour target, string methodName, object argument)
 	{
 		this.target = target;

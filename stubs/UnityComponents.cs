@@ -6,11 +6,11 @@ namespace UnityEngine
 {
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity, centerOfMass, force;
+		public Vector3 velocity, angularVelocity, centerOfMass;
 		public bool isKinematic;
 		public float mass = 1;
-		/// <summary>Kept for the frame; no physics engine integrates it.</summary>
-		public void AddForce(Vector3 f) { force = f; }
+		/// <summary>No physics engine: a force moves nothing.</summary>
+		public void AddForce(Vector3 f) { }
 	}
 
 	public class Collider : Component
@@ -32,11 +32,11 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 size = Vector3.one, center;
+		public Vector3 size = Vector3.one;
 	}
 
 	public struct JointSpring { public float spring, damper, targetPosition; }
-	public struct WheelFrictionCurve { public float extremumSlip, extremumValue, asymptoteSlip, asymptoteValue, stiffness; }
+	public struct WheelFrictionCurve { public float extremumSlip, asymptoteSlip, asymptoteValue, stiffness; }
 	public struct WheelHit { public Vector3 point, normal; public Collider collider; }
 
 	public class WheelCollider : Collider
@@ -52,7 +52,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct Ray
@@ -64,7 +63,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point, normal;
-		public Collider collider;
 	}
 
 	/// <summary>
@@ -94,7 +92,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Light : Behaviour { public float intensity = 1; }
+	public class Light : Behaviour { }
 
 	/// <summary>Screen and world coincide: the UI is laid out in screen units.</summary>
 	public class Camera : Behaviour
@@ -116,11 +114,10 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material mat;
-		public bool enabled = true;
 		public Material material { get { return mat ?? (mat = new Material()); } set { mat = value; } }
 	}
 
-	public class LightmapData { public Texture2D lightmapFar, lightmapNear; }
+	public class LightmapData { public Texture2D lightmapFar; }
 	public static class LightmapSettings { public static LightmapData[] lightmaps = new LightmapData[0]; }
 
 	public class AudioClip : Object { }

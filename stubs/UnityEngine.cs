@@ -27,12 +27,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-		public static void Destroy(Object o)
-		{
-			if (o is GameObject) ((GameObject)o).DestroyTree();
-			else if (o is Component) ((Component)o).gameObject.RemoveComponent((Component)o);
-			else if (o != null) o.destroyed = true;
-		}
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject g = o is Component ? ((Component)o).gameObject : o as GameObject;
@@ -40,10 +34,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
-	}
+	public class ScriptableObject : Object { }
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
@@ -56,7 +47,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -70,8 +60,6 @@ namespace UnityEngine
 		public bool activeInHierarchy { get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		/// <summary>Active objects by name, or by an "a/b" path below an active object named a.</summary>
 		public static GameObject Find(string name)
@@ -157,14 +145,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal void RemoveComponent(Component c)
-		{
-			if (c is MonoBehaviour && activeInHierarchy && ((MonoBehaviour)c).enabled) ((MonoBehaviour)c).Call("OnDisable");
-			if (c is MonoBehaviour) ((MonoBehaviour)c).StopAllCoroutines();
-			components.Remove(c);
-			c.destroyed = true;
-		}
-
 		internal void DestroyTree()
 		{
 			if (destroyed) return;
@@ -182,7 +162,6 @@ namespace UnityEngine
 
 		/// <summary>Calls the named method on every component that has it, private ones too.</summary>
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (destroyed || !activeInHierarchy) return;
@@ -203,18 +182,11 @@ namespace UnityEngine
 		/// <summary>A component's name is its object's.</summary>
 		public override string name { get { return gameObject != null ? gameObject.name : base.name; } set { if (gameObject != null) gameObject.name = value; else base.name = value; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static MethodInfo Method(Type type, string methodName)
@@ -268,7 +240,6 @@ namespace UnityEngine
 		}
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
@@ -282,11 +253,8 @@ namespace UnityEngine
 			get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
 			set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -496,7 +464,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = seconds;
 			Time.frameDeltaTime = seconds * Time.timeScale;
 			Time.time += Time.frameDeltaTime;
-			Time.realtimeSinceStartup += seconds;
 			foreach (MonoBehaviour b in Live())
 				if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
 				{

@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, timeScale = 1f, fixedDeltaTime = 0.02f, realtimeSinceStartup, unscaledDeltaTime;
+		public static float time, timeScale = 1f, fixedDeltaTime = 0.02f, unscaledDeltaTime;
 		public static int frameCount;
 		internal static float frameDeltaTime, levelLoadTime;
 		internal static bool inFixedStep;
@@ -87,8 +87,6 @@ namespace UnityEngine
 
 		static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); dirty = true; }
 		public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
-		public static void DeleteKey(string key) { Remove(key); }
-		public static void DeleteAll() { store = new Store(); dirty = true; }
 		public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; }
 		public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; }
 		public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; }
@@ -118,7 +116,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
 
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 		public static Object Load(string path, Type type)
 		{
 			Object o;
