@@ -58,7 +58,7 @@ static class Program
 		Collider c = g.GetComponent<Collider>();
 		if (!g.activeInHierarchy || (c != null && !c.enabled)) throw new ArgumentException("refused: " + path + " is " + (g.activeInHierarchy ? "disabled" : "inactive"));
 		Vector3 at = g.transform.position;
-		if (g.GetComponent<UIScrollView>() == null && Mathf.Abs(at.x) > Screen.width / 2f || Mathf.Abs(at.y) > Screen.height / 2f) throw new ArgumentException("refused: " + path + " is off the screen");
+		if (g.GetComponent<UIScrollView>() == null && (Mathf.Abs(at.x) > Screen.width / 2f || Mathf.Abs(at.y) > Screen.height / 2f)) throw new ArgumentException("refused: " + path + " is off the screen");
 		return g;
 	}
 
