@@ -133,11 +133,7 @@ public class CustomTruck : MonoBehaviour
 	{
 		if (col.gameObject.tag == "Obstacle")
 		{
-			Debug.Log("Remove Points");
-			int points = col.gameObject.GetComponent<Obstacle>().points;
-			GameController.getInstance().setFailTime(points);
-			UIObstacle.getInstance().showUI(points);
-			col.gameObject.tag = "Obstacle_Done";
+			col.gameObject.GetComponent<Obstacle>().hit();
 		}
 	}
 }

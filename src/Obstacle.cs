@@ -19,6 +19,16 @@ public class Obstacle : MonoBehaviour {
 	
 	}
 	
+	/// <summary>
+	/// A hit costs the obstacle's points once: it is retagged until restart.
+	/// </summary>
+	public void hit(){
+		Debug.Log("Remove Points");
+		GameController.getInstance().setFailTime(points);
+		UIObstacle.getInstance().showUI(points);
+		gameObject.tag = "Obstacle_Done";
+	}
+	
 	public void restart(){
 		// Restores the tag so a hit after restart costs points again.
 		gameObject.tag = "Obstacle";

@@ -67,10 +67,12 @@ public class ScreenController : MonoBehaviour
 	/// </summary>
 	public SingleMode currentMode {
 		get {
+			bool freeRide = Levels.getMode() == Levels.Mods.FREERIDE;
+			SingleTruck truck = currentTruck;
 			SingleLevel level = currentLevel;
 			foreach (SingleMode mode in Resources.LoadAll("Modes", typeof(SingleMode)))
 			{
-				if (Levels.getMode() == Levels.Mods.FREERIDE ? mode.difficulty == Modes.ModeTypes.FREE_RIDE && mode.truck == currentTruck : System.Array.IndexOf(mode.levels, level) >= 0)
+				if (freeRide ? mode.difficulty == Modes.ModeTypes.FREE_RIDE && mode.truck == truck : System.Array.IndexOf(mode.levels, level) >= 0)
 				{
 					return mode;
 				}

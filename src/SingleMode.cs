@@ -26,9 +26,6 @@ public class SingleMode : Inapp
 			// The all-modes item and the career's unlock-all store the same "all_mode_unlocked".
 			return base.unlocked || PlayerPrefs.HasKey("all_mode_unlocked") || SingleLevel.getActiveStars() >= starsNeeded;
 		}
-		set {
-			base.unlocked = value;
-		}
 	}
 	
 	public int getActiveStars()

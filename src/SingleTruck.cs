@@ -19,8 +19,5 @@ public class SingleTruck : Inapp
 		get {
 			return base.unlocked || SingleLevel.getActiveStars() >= starsNeeded;
 		}
-		set {
-			base.unlocked = value;
-		}
 	}
 }

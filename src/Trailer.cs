@@ -49,11 +49,7 @@ public class Trailer : MonoBehaviour {
 		// Retagging after the penalty stops one obstacle from charging points on each further
 		// contact.
 		if(col.gameObject.tag == "Obstacle"){
-			Debug.Log("Remove Points");
-			int points = col.gameObject.GetComponent<Obstacle>().points;
-			GameController.getInstance().setFailTime(points);
-			UIObstacle.getInstance().showUI(points);
-			col.gameObject.tag = "Obstacle_Done";
+			col.gameObject.GetComponent<Obstacle>().hit();
 		}
 	}
 }
