@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// A level asset. number is its place among all levels (1-72 the career in order, 73-75 the free
-/// rides), levelNumber its place in its mode. Its progress is the one saved for its number under the
-/// mode menu's selection (NORMAL, TRUCK_1, NORMAL); a mode's first level is always unlocked.
+/// rides), levelNumber its place in its mode. Its badges, score and unlock are read from the saves for
+/// its number under the mode menu's selection (NORMAL, TRUCK_1, NORMAL); unlocking it opens its number
+/// in the level list being played. A mode's first level is always unlocked.
 /// </summary>
 public class SingleLevel : ScriptableObject
 {
@@ -21,7 +22,7 @@ public class SingleLevel : ScriptableObject
 			return levelNumber == 1 || progress().Unlocked;
 		}
 		set {
-			progress().Unlocked = value;
+			Levels.getLevel(number).Unlocked = value;
 		}
 	}
 	

@@ -158,5 +158,7 @@ public class GameTests
 		p.Shows("Career/LevelsPanel/Levels/Grid/Level_2/CleanBadge: active");
 		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_2_1"));
 		Assert.Equal("111", p.Str("NORMAL_NORMAL_TRUCK_2_2"));
+		Assert.Equal(1, p.Int("NORMAL_NORMAL_TRUCK_2_Unlock_4"));
+		Assert.NotEqual(1, p.Int("NORMAL_NORMAL_TRUCK_1_Unlock_4"));
 	}
 }
