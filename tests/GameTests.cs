@@ -10,10 +10,9 @@ public class GameTests
 	{
 		// Rain opens once 32 levels are unlocked; level 16 opens truck 1's free ride.
 		// Thunder comes every 20 to 40 scaled seconds, and a level runs at 0.9 of real time.
-		const string careerTruck1 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\n";
-		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\n"
+		Play p = new Play(Play.WinLevels(31) + "click UI/EndPanel/Menu\n" + Play.ToCareer(1) + "click Career/DifficultyPanel/Weather/RAIN\nwait 0.5\nshow Career/LevelsPanel/Levels/Grid\n"
 			+ "click Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1\nshow Level_2\nshow Truck_1\nshow UI/Timer\nshow UI/Controls/Left\nshow UI/StopEngine\nshow Rain\nwait 45\n"
-			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + careerTruck1 + "click Career/DifficultyPanel/FreeRide\nshow Level_1\nshow UI/FreeRideTips/Tip\n"
+			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + Play.ToCareer(1) + "click Career/DifficultyPanel/FreeRide\nshow Level_1\nshow UI/FreeRideTips/Tip\n"
 			+ "click UI/Pause\nclick UI/PausePanel/Menu\n" + ModeLevel1 + "show Rain");
 		Assert.Equal(1, p.Int("rain_unlocked"));
 		p.DoesNotShow("purchase of unlock_rain_levels");
@@ -149,7 +148,7 @@ public class GameTests
 	[Fact]
 	public void CareerNextAndSkipKeepTheCareersTruckAndDifficulty()
 	{
-		const string career2 = "click Menu/Main/CareerButton\nclick Career/TruckPanel/Right\nwait 0.5\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\n";
+		string career2 = Play.ToCareer(2) + "click Career/DifficultyPanel/NORMAL\nwait 0.5\n";
 		Play p = new Play(career2 + "click Career/LevelsPanel/Levels/Grid/Level_1\n" + Play.Park("Truck_2", 1) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\n"
 			+ Play.Park("Truck_2", 2) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\npress UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\n"
 			+ "enter Truck_2 Level_3/Objective\nclick UI/StopEngine\nclick UI/EndPanel/Lost/Skip\nclick UI/Skip/Watch\nshow Level_4\n"

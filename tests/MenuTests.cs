@@ -66,7 +66,7 @@ public class MenuTests
 		locked.Shows("Menu/ModeInfo: active");
 		locked.DoesNotShow("scene preGame");
 		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\nshow UI/FreeRideTips/Tip\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\nclick UI/Pause\nclick UI/PausePanel/Menu\n"
-			+ "click Menu/Main/CareerButton\nclick Career/TruckPanel/Trucks/Truck_1/Select\nwait 0.5\nclick Career/DifficultyPanel/NORMAL\nwait 0.5\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1", Play.Stars(8));
+			+ Play.ToCareer(1) + "click Career/DifficultyPanel/NORMAL\nwait 0.5\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1", Play.Stars(8));
 		p.Shows("[engine] scene preGame loaded");
 		p.Shows("Level_1: inactive");
 		p.Shows("UI/FreeRideTips/Tip: active");

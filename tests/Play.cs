@@ -52,6 +52,14 @@ public class Play
 		return s + "click Menu/ModeSelection/Scroll/Truck_" + truck + "/" + mode + "\n";
 	}
 
+	/// <summary>From the start screen to a truck's difficulty panel in the career.</summary>
+	public static string ToCareer(int truck)
+	{
+		string s = "click Menu/Main/CareerButton\n";
+		for (int i = 1; i < truck; i++) s += "click Career/TruckPanel/Right\nwait 0.5\n";
+		return s + "click Career/TruckPanel/Trucks/Truck_" + truck + "/Select\nwait 0.5\n";
+	}
+
 	/// <summary>Saved badges on the first levels: stars earned, which unlock trucks and modes.</summary>
 	public static string Stars(int levels, string more = "")
 	{
