@@ -208,7 +208,7 @@ static class Scenes
 		buyAll.allModes = Asset<Inapp>("Inapps/AllModes");
 		buyAll.info = info;
 		info.unlockedButtons = Go("UnlockedButtons", info.gameObject);
-		info.playButton = Button("Play", info.unlockedButtons, On(info, "PlayCurrentMode"));
+		info.playButton = Button("Play", info.gameObject, On(info, "PlayCurrentMode"));
 		info.difficulties = Children(info.gameObject, "Degree_1", "Degree_2", "Degree_3");
 		Button("Close", info.gameObject, On(info, "Close"));
 
@@ -457,7 +457,7 @@ static class Scenes
 			car.wheelBL2 = Go("WheelBL2", g, x: -1, z: -3).transform;
 			car.frontBar = Go("FrontBar", g).AddComponent<RollBar>();
 			car.backBar = Go("BackBar", g).AddComponent<RollBar>();
-			car.shiftCentre = Go("ShiftCentre", g).transform;
+			car.shiftCentre = Go("ShiftCentre", g, y: -1).transform;
 			car.wheelDrive = JWheelDrive.Back;
 			g.AddComponent<AudioSource>().clip = Asset<AudioClip>("Sounds/engine");
 			g.AddComponent<MobileCarController>();

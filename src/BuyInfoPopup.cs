@@ -42,6 +42,7 @@ public class BuyInfoPopup : MonoBehaviour {
 		switch(type){
 		case "pending":
 			label.text = "Connecting...";
+			closeStatus = false;
 			break;
 		case "internet_error":
 			label.text = "Something went wrong\n Try again later";

@@ -198,8 +198,8 @@ public class EndPanel : MonoBehaviour {
 		}
 		
 		// Compares the rounded-up time, so finishing 0.1 s over the target whole second loses the
-		// badge.
-		if (intTimer <= targetTime)
+		// badge; a lost level earns none, as its clean and precision points are zeroed above.
+		if (intTimer <= targetTime && GameController.getInstance().won)
 		{
 			foreach(GameObject go in speedBadge)
 				NGUITools.SetActive(go, true);

@@ -135,9 +135,9 @@ public class GameController : MonoBehaviour {
 			}
 		}else if(_currentStatus == status.ONPOSITION){
 			timer += Time.deltaTime;
-			// Losing any checkpoint while parked returns to RUNNING, which hides the stop-engine
-			// button again.
-			if(checkpointsActive < 5){
+			// Losing any checkpoint or driving off while parked returns to RUNNING, which hides the
+			// stop-engine button again.
+			if(checkpointsActive < 5 || truck.rigidbody.velocity.magnitude >= 1){
 				changeStatus(status.RUNNING);
 			}
 

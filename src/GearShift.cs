@@ -23,6 +23,8 @@ public class GearShift : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
+		isForward = true;
+		isAnimating = false;
 		handle.transform.localPosition = new Vector3(handle.transform.localPosition.x,23,handle.transform.localPosition.z);
 		
 		truckScript = GameController.getInstance().truck.GetComponent<Drivetrain>();

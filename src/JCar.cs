@@ -164,8 +164,7 @@ public class JCar : MonoBehaviour
 		
 		Debug.Log(shiftCentre.position);
 		Debug.Log(rigidbody.centerOfMass);
-		shiftCentre.position = rigidbody.centerOfMass;
-		rigidbody.centerOfMass = shiftCentre.position;
+		rigidbody.centerOfMass = transform.InverseTransformPoint(shiftCentre.position);
 
 		audioSource = GetComponent(typeof(AudioSource)) as AudioSource;
 		if(audioSource == null)

@@ -634,8 +634,9 @@ public class Levels : MonoBehaviour
 	
 	public static Level getLevel()
 	{
-		// With no level picked yet, the list falls back to the NORMAL, TRUCK_1, NORMAL saves.
-		if (currentLevelObject == null)
+		// With no level picked yet and no list loaded, the list falls back to the NORMAL, TRUCK_1,
+		// NORMAL saves.
+		if (currentLevelObject == null && _currentLevels.Count == 0)
 		{
 			init(LevelTypes.NORMAL, TruckTypes.TRUCK_1, Difficulty.NORMAL);
 		}
@@ -816,9 +817,10 @@ public class Levels : MonoBehaviour
 	
 	public void unlockLevel() 
 	{
-		// Throws on the last level, where currentLevel + 1 is past the list.
-		Level level = Levels.getLevel(Levels.currentLevel + 1);
-		level.Unlocked = true;
+		// After the last level there is none to unlock.
+		Level level = Levels.getLevelNext();
+		if (level != null)
+			level.Unlocked = true;
 	}
 	public void unlockLevel(int num) 
 	{

@@ -15,6 +15,7 @@ public class LevelsInfo : MonoBehaviour {
         completedLevels = 0;
 
         Levels.TruckTypes truck = Levels.getTruck();
+        Levels.Difficulty difficulty = Levels.getDifficulty();
         Levels.TruckTypes truckLevel = Levels.TruckTypes.TRUCK_1;
 
         // The progress shown belongs to the previous truck: TRUCK_3 reads TRUCK_2, and everything
@@ -32,8 +33,8 @@ public class LevelsInfo : MonoBehaviour {
                 break;
         }
 
-        // The global truck is changed temporarily; it is restored from truck at the end, so that
-        // line must stay last.
+        // The global truck and difficulty are changed temporarily; they are restored at the end, so
+        // those lines must stay last.
         Levels.setTruck(truckLevel);
 
         // Difficulty must be set before UpdateLevels and init so the panel and the level list
@@ -106,5 +107,6 @@ public class LevelsInfo : MonoBehaviour {
         this.gameObject.GetComponent<UILabel>().text = (completedLevels - 3) + "/24";
 
         Levels.setTruck(truck);
+        Levels.setDifficulty(difficulty);
     }
 }

@@ -122,9 +122,15 @@ public class MenuController : MonoBehaviour {
 
 	/// <summary>
 	/// Slides every panel right by one step, the reverse of Show, and picks the parent panel by the
-	/// current panel's name.
+	/// current panel's name; like Show, ignored while a previous slide is still running.
 	/// </summary>
 	public void goBack(){
+		if(tweenIsActive){
+			Debug.Log("is locked");
+			return;
+		}
+		
+		tweenIsActive = true;
 		string panelName = string.Empty;
 		// Reads currentPanel.name before the null check below, so a null currentPanel throws here.
 		switch (currentPanel.name) 

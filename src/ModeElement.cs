@@ -43,6 +43,7 @@ public class ModeElement : MonoBehaviour
 		
 				// A mode is playable only when both the mode and its truck are unlocked.
 				if (mode.unlocked && ((Inapp)mode.truck).unlocked) {
+						NGUITools.SetActive (buyButton, false);
 						NGUITools.SetActive (levelProgress, false);
 						NGUITools.SetActive (backgroundLocked, false);
 						NGUITools.SetActive (backgroundUnlocked, true);

@@ -63,6 +63,7 @@ public class ModeInfoPopup : MonoBehaviour
 								}
 						}
 				} else {
+						NGUITools.SetActive (playButton, false);
 						NGUITools.SetActive (lockedBackground, true);
 						NGUITools.SetActive (unlockedBackground, false);
 		

@@ -9,7 +9,8 @@ public class RollBar : MonoBehaviour {
    
  /// <summary>
  /// Travel is the share of suspension compressed, 1 when airborne; the force grows with the
- /// left-right gap, e.g. 0.2 gap times 500000 gives 100000. Only debug rays are drawn with it.
+ /// left-right gap, e.g. 0.2 gap times 500000 gives 100000. It is applied to the wheels' body at each
+ /// grounded wheel, along the debug ray drawn there.
  /// </summary>
  void FixedUpdate () {
 	 WheelHit hit;
@@ -27,9 +28,15 @@ public class RollBar : MonoBehaviour {
 	 var antiRollForce = (travelL - travelR) * AntiRoll;
       
 	 if (groundedL)
+	 {
+		 WheelL.attachedRigidbody.AddForceAtPosition(WheelL.transform.up * -antiRollForce, WheelL.transform.position);
 		 Debug.DrawRay(WheelL.transform.position, WheelL.transform.up * -antiRollForce);
+	 }
 	 if (groundedR)
+	 {
+		 WheelR.attachedRigidbody.AddForceAtPosition(WheelR.transform.up * antiRollForce, WheelR.transform.position);
 		 Debug.DrawRay(WheelR.transform.position, WheelR.transform.up * antiRollForce);
+	 }
         
 	}
 	

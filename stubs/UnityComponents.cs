@@ -11,6 +11,7 @@ namespace UnityEngine
 		public float mass = 1;
 		/// <summary>No physics engine: a force moves nothing.</summary>
 		public void AddForce(Vector3 f) { }
+		public void AddForceAtPosition(Vector3 f, Vector3 at) { }
 	}
 
 	public class Collider : Component

@@ -36,11 +36,12 @@ public class GameTests
 	{
 		Play p = new Play(ModeLevel1 + "press UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\nrelease UI/Controls/Left/Throttle\n"
 			+ "press UI/Controls/Left/SteerLeft\nwait 1\nshow Truck_1/WheelFR\nrelease UI/Controls/Left/SteerLeft\n"
-			+ "press UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\nrelease UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\n"
+			+ "show Truck_1/ShiftCentre\npress UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\nrelease UI/Controls/Left/HandBrake\nshow Truck_1/RedLight\n"
 			+ "click UI/GearShift\nwait 0.5\nshow UI/GearShift/Handle", "{\"ints\":{\"Controlls_GearShift\":1}}");
 		p.Shows("Running");
 		p.Shows("  UI/Timer/Time: \"00:01\"");
 		Assert.Matches("Truck_1/WheelFR: active, at [^\n]*, turned \\(0\\.0, 3[0-5][0-9]\\.[0-9], 0\\.0\\)", p.Output);
+		p.Shows("Truck_1/ShiftCentre: active, at (0.0, -1.0, 1000.0)");
 		p.Shows("Truck_1/RedLight: active");
 		p.Shows("Truck_1/RedLight: inactive");
 		p.Shows("UI/GearShift/Handle: active, at (0.0, -23.0, 0.0)");
@@ -108,12 +109,13 @@ public class GameTests
 		Play p = new Play(ModeLevel1 + Play.Park("Truck_1", 1) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\nshow Level_2\nshow UI/EndPanel\n"
 			+ Play.Park("Truck_1", 2) + "click UI/StopEngine\nclick UI/EndPanel/Win/Next\nshow Level_3\n"
 			+ "press UI/Controls/Left/Throttle\nrelease UI/Controls/Left/Throttle\nenter Truck_1 Level_3/Objective\nclick UI/StopEngine\n"
-			+ "show UI/EndPanel/Lost\nclick UI/EndPanel/Lost/Skip\nclick UI/Skip/Buy\nshow UI/PaymentInfo\nshow Level_4\n"
+			+ "show UI/EndPanel/Lost\nshow UI/EndPanel/Score/SpeedBadge\nclick UI/EndPanel/Lost/Skip\nclick UI/Skip/Buy\nshow UI/PaymentInfo\nshow Level_4\n"
 			+ "click UI/EndPanel/Lost/Skip\nclick UI/Skip/Watch\nshow Level_4");
 		p.Shows("Level_2: active");
 		p.Shows("UI/EndPanel: inactive");
 		p.Shows("Level_3: active");
 		p.Shows("UI/EndPanel/Lost: active");
+		p.Shows("UI/EndPanel/Score/SpeedBadge: inactive");
 		p.Shows("  UI/PaymentInfo/Label: \"Payment failed\"");
 		p.Shows("Level_4: inactive");
 		p.Shows("Level_4: active");

@@ -49,7 +49,7 @@ public class MenuTests
 	{
 		Play p = new Play("click Menu/Main/CareerButton\nshow Career/TruckPanel/Left\nclick Career/TruckPanel/Right\nwait 0.5\nclick Career/TruckPanel/Trucks/Truck_2/Select\nwait 0.5\n"
 			+ "show Career/DifficultyPanel\nclick Career/DifficultyPanel/RACING\nwait 0.5\nshow Career/LevelsPanel/Levels\n"
-			+ "click Career/LevelsPanel/Back\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nshow PaymentInfo\nclick Career/DifficultyPanel/Back\nwait 0.5\nshow Career/TruckPanel");
+			+ "click Career/LevelsPanel/Back\nclick Career/LevelsPanel/Back\nwait 0.5\nclick Career/DifficultyPanel/Weather/RAIN\nshow PaymentInfo\nclick Career/DifficultyPanel/Back\nwait 0.5\nshow Career/TruckPanel");
 		p.Shows("Career/TruckPanel/Left: inactive");
 		p.Shows("Career/DifficultyPanel: active, at (0.0, 0.0, 0.0)");
 		p.Shows("  Career/LevelsPanel/Levels/Grid/Level_1/Number: \"1\"\n  Career/LevelsPanel/Levels/Grid/Level_2/Number: \"\"");
@@ -62,8 +62,10 @@ public class MenuTests
 	[Fact]
 	public void M5_FreeRide()
 	{
-		Play locked = new Play(Play.ToModeLevels(1, "FreeRide") + "show Menu/ModeInfo");
+		Play locked = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal/Info\nclick Menu/ModeInfo/Close\n"
+			+ "click Menu/ModeSelection/Scroll/Truck_1/FreeRide\nshow Menu/ModeInfo\nshow Menu/ModeInfo/Play");
 		locked.Shows("Menu/ModeInfo: active");
+		locked.Shows("Menu/ModeInfo/Play: inactive");
 		locked.DoesNotShow("scene preGame");
 		Play p = new Play(Play.ToModeLevels(1, "FreeRide") + "show Level_1\nshow UI/FreeRideTips/Tip\npress UI/Controls/Left/Throttle\nwait 1\nshow UI/Timer\nclick UI/Pause\nclick UI/PausePanel/Menu\n"
 			+ Play.ToCareer(1) + "click Career/DifficultyPanel/NORMAL\nwait 0.5\nclick Career/LevelsPanel/Levels/Grid/Level_1\nshow Level_1", Play.Stars(8));
