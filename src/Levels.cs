@@ -634,9 +634,8 @@ public class Levels : MonoBehaviour
 	
 	public static Level getLevel()
 	{
-		// With no level picked yet and no list loaded, the list falls back to the NORMAL, TRUCK_1,
-		// NORMAL saves.
-		if (currentLevelObject == null && _currentLevels.Count == 0)
+		// With no list loaded yet, the list falls back to the NORMAL, TRUCK_1, NORMAL saves.
+		if (_currentLevels.Count == 0)
 		{
 			init(LevelTypes.NORMAL, TruckTypes.TRUCK_1, Difficulty.NORMAL);
 		}

@@ -62,8 +62,7 @@ public class MenuTests
 	[Fact]
 	public void M5_FreeRide()
 	{
-		Play locked = new Play("click Menu/Main/Play\nwait 0.5\nclick Menu/ModeSelection/Scroll/Truck_1/Normal/Info\nclick Menu/ModeInfo/Close\n"
-			+ "click Menu/ModeSelection/Scroll/Truck_1/FreeRide\nshow Menu/ModeInfo\nshow Menu/ModeInfo/Play");
+		Play locked = new Play(Play.ToModeLevels(1, "Normal/Info") + "click Menu/ModeInfo/Close\nclick Menu/ModeSelection/Scroll/Truck_1/FreeRide\nshow Menu/ModeInfo\nshow Menu/ModeInfo/Play");
 		locked.Shows("Menu/ModeInfo: active");
 		locked.Shows("Menu/ModeInfo/Play: inactive");
 		locked.DoesNotShow("scene preGame");
