@@ -76,6 +76,8 @@ public class GearShift : MonoBehaviour
 	public void Reset()
 	{
 		// Brings the lever back to forward at once, without animating.
+		// The editor calls Reset too, when the component is added, before OnEnable has found the truck.
+		if(ctrl == null) return;
 		isForward = true;
 		isAnimating = false;
 		ctrl.setDirection(true);
