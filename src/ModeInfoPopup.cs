@@ -118,8 +118,6 @@ public class ModeInfoPopup : MonoBehaviour
 				ScreenController.getInstance ().currentMode = currentMode;
 				Close ();
 				if (isCurrentFreeride) {
-						// Freeride starts the first level of the mode, as a click on the mode does.
-						ScreenController.getInstance ().currentLevel = currentMode.levels [0];
 						Application.LoadLevel ("preGame");
 				} else {
 						modeSelection.OpenLevels ();
