@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 
 public class CustomSettingsScroll : MonoBehaviour
@@ -20,23 +19,22 @@ public class CustomSettingsScroll : MonoBehaviour
 	public virtual void Start()
 	{
 		scroll = gameObject.GetComponent<UIScrollBar>();
-		UIProgressBar pb = ((UIProgressBar)scroll);
 		// OnChange runs only when a drag finishes, not on every value change, so setting the value
 		// below does not write the setting back.
-		pb.onDragFinished = (UIProgressBar.OnDragFinished) Delegate.Combine(pb.onDragFinished, new UIProgressBar.OnDragFinished(OnChange));
+		scroll.onDragFinished += OnChange;
 		
 		switch(type)
 		{
 			case ScrollType.MUSIC :
-				((UIProgressBar)scroll).value =  SoundManager.getInstance().GetMusicValue();
+				scroll.value =  SoundManager.getInstance().GetMusicValue();
 				break;	
 			
 			case ScrollType.SOUND :
-				((UIProgressBar)scroll).value = SoundManager.getInstance().GetSoundValue();
+				scroll.value = SoundManager.getInstance().GetSoundValue();
 				break;
 			
 			case ScrollType.SENSIVITY :
-				((UIProgressBar)scroll).value = Controllers.getSensitivity();
+				scroll.value = Controllers.getSensitivity();
 				break;
 		}
 	}
@@ -54,15 +52,15 @@ public class CustomSettingsScroll : MonoBehaviour
 		switch(type)
 		{
 			case ScrollType.MUSIC :
-				SoundManager.getInstance().SetMusicValue(((UIProgressBar)scroll).value);
+				SoundManager.getInstance().SetMusicValue(scroll.value);
 				break;	
 				
 			case ScrollType.SOUND :
-				SoundManager.getInstance().SetSoundValue(((UIProgressBar)scroll).value);
+				SoundManager.getInstance().SetSoundValue(scroll.value);
 				break;
 			
 			case ScrollType.SENSIVITY :
-				Controllers.setSensitivity(((UIProgressBar)scroll).value);
+				Controllers.setSensitivity(scroll.value);
 				break;
 		}
 	}	
