@@ -36,7 +36,7 @@ public class ScreenController : MonoBehaviour
 			return null;
 		}
 		set {
-			Levels.setTruck((Levels.TruckTypes)(int)value.truck);
+			Levels.setTruck((Levels.TruckTypes)value.truck);
 		}
 	}
 	

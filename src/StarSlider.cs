@@ -18,7 +18,7 @@ public class StarSlider : MonoBehaviour
 				toValue.text = to.ToString ();
 		
 				// If to is 0, the float division gives Infinity or NaN instead of throwing.
-				float percent = (float)(((float)from) / ((float)to));
+				float percent = (float)from / to;
 		
 				// With no stars the fill is hidden rather than set to zero width.
 				if (from == 0) {
@@ -26,7 +26,7 @@ public class StarSlider : MonoBehaviour
 				} else {
 						NGUITools.SetActive (fullSlider.gameObject, true);
 						// Example: from 3, to 10 on a 200-wide background gives a fill of 60.
-						fullSlider.width = (int)Mathf.FloorToInt (bgSlider.width * percent);
+						fullSlider.width = Mathf.FloorToInt (bgSlider.width * percent);
 				}
 		}
 	
