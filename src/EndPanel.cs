@@ -44,7 +44,7 @@ public class EndPanel : MonoBehaviour {
 		
 		int targetTime = Levels.getLevel().TimeNeed;
 		int targetSeconds = targetTime%60;
-		int targetMinutes = (targetTime-targetSeconds)/60;;
+		int targetMinutes = (targetTime-targetSeconds)/60;
 		foreach(UILabel lb in targetTimeLabel)
 			lb.text = targetMinutes.ToString().PadLeft(2,'0')+":"+targetSeconds.ToString().PadLeft(2,'0');
 		

@@ -79,11 +79,9 @@ public class FreeRide : MonoBehaviour {
 				Levels.init(Levels.getLevelType(),Levels.getTruck(),Levels.Difficulty.EXTREME);
 				var initedLevels = Levels.getLevels();
 				var levelPanel = levelsPanel.GetComponentsInChildren<LevelSelection>();
-				int i = 0;
 				foreach(var level in levelPanel){
 					// levelNumber is 1-based, so level 1 reads initedLevels[0].
 					level.setLevel(initedLevels[level.levelNumber-1]);
-					i++;
 					if(initedLevels[level.levelNumber-1].Unlocked){
 						unlockedLevels++;
 					}

@@ -74,10 +74,6 @@ public class GameController : MonoBehaviour {
 			}
 
 		}
-		LightmapData[] lightmapArray = new LightmapData[1];
-		lightmapArray[0] = new LightmapData();
-
-		CarDynamics t1 = truck.GetComponent<CarDynamics>();
 		SoundManager.getInstance().PlayMusic(null);
 		GameController.inactiveGameCheckpoints = new List<GameObject>();
 	}

@@ -256,8 +256,7 @@ public class Levels : MonoBehaviour
 			// Recupero punteggio
 			if (PlayerPrefs.HasKey(difficulty.ToString()+"_"+type.ToString() + "_"+ truckType.ToString() + "_Score_" + number))
 			{
-				int tmp = PlayerPrefs.GetInt(difficulty.ToString()+"_"+type.ToString() + "_"+ truckType.ToString() + "_Score_" + number);
-				highscore = tmp;
+				highscore = PlayerPrefs.GetInt(difficulty.ToString()+"_"+type.ToString() + "_"+ truckType.ToString() + "_Score_" + number);
 			}
 			else
 			{

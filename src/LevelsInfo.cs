@@ -45,14 +45,12 @@ public class LevelsInfo : MonoBehaviour {
         List<Levels.Level> levels = Levels.getLevels();
         LevelSelection[] levelSelections = levelsPanel.GetComponentsInChildren<LevelSelection>();
        
-        int i = 0;
         foreach (LevelSelection levelSel in levelSelections)
         {
            
             // levelNumber is 1-based and indexes the list directly, so every selection's number
             // must lie within the list.
             levelSel.setLevel(levels[levelSel.levelNumber - 1]);
-            i++;
 
             if (levels[levelSel.levelNumber - 1].Unlocked)
             {
@@ -67,12 +65,10 @@ public class LevelsInfo : MonoBehaviour {
         levels = Levels.getLevels();
         levelSelections = levelsPanel.GetComponentsInChildren<LevelSelection>();
 
-        i = 0;
         foreach (LevelSelection levelSel in levelSelections)
         {
 
             levelSel.setLevel(levels[levelSel.levelNumber - 1]);
-            i++;
 
             if (levels[levelSel.levelNumber - 1].Unlocked)
             {
@@ -87,12 +83,10 @@ public class LevelsInfo : MonoBehaviour {
         levels = Levels.getLevels();
         levelSelections = levelsPanel.GetComponentsInChildren<LevelSelection>();
 
-        i = 0;
         foreach (LevelSelection levelSel in levelSelections)
         {
 
             levelSel.setLevel(levels[levelSel.levelNumber - 1]);
-            i++;
 
             if (levels[levelSel.levelNumber - 1].Unlocked)
             {

@@ -25,8 +25,6 @@ public class SteeringWheelKZ : MonoBehaviour {
 	cam = GameObject.Find("Camera").GetComponent<Camera>();
 	pos = cam.WorldToScreenPoint(gameObject.transform.position);
 		
-	Vector3 offset = new Vector3(30,206,0);
-		
 	truck = GameController.getInstance().truck.GetComponent<MobileCarController>();
 	}
 	
