@@ -56,27 +56,27 @@ public class CarSelection : MonoBehaviour {
 		}
 		// Each truck has its own two baked lightmaps for the menu scene, swapped in together with
 		// the model.
-		LightmapData[] LightmapData = new LightmapData[2];
-		LightmapData[0] = new LightmapData();
-		LightmapData[1] = new LightmapData();
+		LightmapData[] lightmaps = new LightmapData[2];
+		lightmaps[0] = new LightmapData();
+		lightmaps[1] = new LightmapData();
 		switch (name)
 		{
 			// The first truck is always playable, so no lock check here.
 			case "Vehicle_1":
 				ScreenController.getInstance().currentTruck = trucksObjects[0];
 				infoButton.UpdateTruckSelection(Levels.TruckTypes.TRUCK_1);
-				LightmapData[0].lightmapFar = Resources.Load("Images/Menu/SceneDiggerLightmapFar-0", typeof(Texture2D)) as Texture2D;
-				LightmapData[1].lightmapFar = Resources.Load("Images/Menu/DiggerLightmapFar-1", typeof(Texture2D)) as Texture2D;
-				LightmapSettings.lightmaps = LightmapData;
+				lightmaps[0].lightmapFar = Resources.Load("Images/Menu/SceneDiggerLightmapFar-0", typeof(Texture2D)) as Texture2D;
+				lightmaps[1].lightmapFar = Resources.Load("Images/Menu/DiggerLightmapFar-1", typeof(Texture2D)) as Texture2D;
+				LightmapSettings.lightmaps = lightmaps;
 				NGUITools.SetActive(playButton,true);
 				NGUITools.SetActive(unlockButton.gameObject,false);
 				break;
 			case "Vehicle_2":
 				ScreenController.getInstance().currentTruck = trucksObjects[1];
 				infoButton.UpdateTruckSelection(Levels.TruckTypes.TRUCK_2);
-				LightmapData[0].lightmapFar = Resources.Load("Images/Menu/SceneCartapillerLightmapFar-0", typeof(Texture2D)) as Texture2D;
-				LightmapData[1].lightmapFar = Resources.Load("Images/Menu/CartapillerLightmapFar-1", typeof(Texture2D)) as Texture2D;
-				LightmapSettings.lightmaps = LightmapData;
+				lightmaps[0].lightmapFar = Resources.Load("Images/Menu/SceneCartapillerLightmapFar-0", typeof(Texture2D)) as Texture2D;
+				lightmaps[1].lightmapFar = Resources.Load("Images/Menu/CartapillerLightmapFar-1", typeof(Texture2D)) as Texture2D;
+				LightmapSettings.lightmaps = lightmaps;
 				if (trucksObjects[1].unlocked)
 				{
 					NGUITools.SetActive(playButton,true);
@@ -95,9 +95,9 @@ public class CarSelection : MonoBehaviour {
 			case "Vehicle_3":
 				ScreenController.getInstance().currentTruck = trucksObjects[2];
 				infoButton.UpdateTruckSelection(Levels.TruckTypes.TRUCK_3);
-				LightmapData[0].lightmapFar = Resources.Load("Images/Menu/SceneHTruckLightmapFar-0", typeof(Texture2D)) as Texture2D;
-				LightmapData[1].lightmapFar = Resources.Load("Images/Menu/HTruckLightmapFar-1", typeof(Texture2D)) as Texture2D;
-				LightmapSettings.lightmaps = LightmapData;
+				lightmaps[0].lightmapFar = Resources.Load("Images/Menu/SceneHTruckLightmapFar-0", typeof(Texture2D)) as Texture2D;
+				lightmaps[1].lightmapFar = Resources.Load("Images/Menu/HTruckLightmapFar-1", typeof(Texture2D)) as Texture2D;
+				LightmapSettings.lightmaps = lightmaps;
 				if (trucksObjects[2].unlocked )
 				{
 					NGUITools.SetActive(playButton,true);

@@ -4,9 +4,9 @@ public class CheckPoint : MonoBehaviour {
     float alpha = 0.2f;
     float color = 0.5f;
     float size = 0.65f;
-    bool forward = true;
-    bool forward2 = true;
-    string checkpointResourcesPatch = string.Empty;
+    bool alphaForward = true;
+    bool sizeForward = true;
+    string checkpointResourcesPath = string.Empty;
 
     void Start()
     {
@@ -18,7 +18,7 @@ public class CheckPoint : MonoBehaviour {
 	void Update () 
     {
         //alpha
-        if(forward)
+        if(alphaForward)
         {
             // Alpha rises at 0.5 per second and falls at 1 per second, so each pulse between 0.4
             // and 0.7 takes 0.6 s up and 0.3 s down. The first rise starts at 0.2.
@@ -26,7 +26,7 @@ public class CheckPoint : MonoBehaviour {
             if(alpha > 0.7f)
             {
                 alpha = 0.7f;
-                forward = false;
+                alphaForward = false;
             }
         }
         else
@@ -35,12 +35,12 @@ public class CheckPoint : MonoBehaviour {
             if (alpha < 0.4f)
             {
                 alpha = 0.4f;
-                forward = true;
+                alphaForward = true;
             }
         }
 
         //size
-        if (forward2)
+        if (sizeForward)
         {
             // Grows from 0.65 to 0.7 in 0.5 s, then drops back at 1 per second within a frame or
             // two.
@@ -48,7 +48,7 @@ public class CheckPoint : MonoBehaviour {
             if (size > 0.7f)
             {
                 size = 0.7f;
-                forward2 = false;
+                sizeForward = false;
             }
         }
         else
@@ -57,7 +57,7 @@ public class CheckPoint : MonoBehaviour {
             if (size < 0.65f)
             {
                 size = 0.65f;
-                forward2 = true;
+                sizeForward = true;
             }
         }
 
@@ -86,6 +86,6 @@ public class CheckPoint : MonoBehaviour {
     /// </summary>
     public GameObject LoadCheckpoint()
     {
-        return Resources.Load(checkpointResourcesPatch, typeof(GameObject)) as GameObject;
+        return Resources.Load(checkpointResourcesPath, typeof(GameObject)) as GameObject;
     }
 }
