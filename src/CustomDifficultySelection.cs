@@ -6,12 +6,6 @@ public class CustomDifficultySelection : MonoBehaviour
 	public Levels.Difficulty difficulty;
 
 	//--------------------------
-	public CustomDifficultySelection()
-	{
-	
-	}
-
-	//--------------------------
 	public virtual void OnClick()
 	{
 		// Check for unlock button clicks

@@ -391,7 +391,7 @@ public class GameController : MonoBehaviour {
 			break;
 
 		case status.RUNNING:
-			UnityEngine.Debug.Log("Running");
+			Debug.Log("Running");
 			gameStarted = true;
 			engineStopped = false;
 			Time.timeScale = 0.9f; 
@@ -405,7 +405,7 @@ public class GameController : MonoBehaviour {
 			break;
 			
 		case status.ONPOSITION:
-			UnityEngine.Debug.Log("onposition");
+			Debug.Log("onposition");
 			
 			
 			NGUITools.SetActive(stopEngine, true);
@@ -419,7 +419,7 @@ public class GameController : MonoBehaviour {
 			break;
 
 		case status.WON:
-			UnityEngine.Debug.Log("Won");
+			Debug.Log("Won");
 			// Ads are skipped whenever the "access" key exists.
 			if(!PlayerPrefs.HasKey("access"))
 				MGAdsManager.getInstance().ShowAd("gamewon");
