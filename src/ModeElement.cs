@@ -42,7 +42,7 @@ public class ModeElement : MonoBehaviour
 		{
 		
 				// A mode is playable only when both the mode and its truck are unlocked.
-				if (mode.unlocked && mode.truck.unlocked) {
+				if (mode.unlocked && ((Inapp)mode.truck).unlocked) {
 						NGUITools.SetActive (buyButton, false);
 						NGUITools.SetActive (levelProgress, false);
 						NGUITools.SetActive (backgroundLocked, false);
@@ -60,7 +60,7 @@ public class ModeElement : MonoBehaviour
 				} else {
 						// The buy button appears only when the truck is unlocked but the mode is
 						// not, so a mode cannot be bought before its truck.
-						if (mode.unlocked || !mode.truck.unlocked) {
+						if (mode.unlocked || !((Inapp)mode.truck).unlocked) {
 								NGUITools.SetActive (buyButton, false);
 						} else {
 								NGUITools.SetActive (buyButton, true);
@@ -85,7 +85,7 @@ public class ModeElement : MonoBehaviour
 						ModeSelection.getInstance ().OpenPopup (mode, isFreeride);
 						ScreenController.getInstance ().menuCurrentSceneView = "levels";
 				} else {
-						if (mode.truck.unlocked) {
+						if (((Inapp)mode.truck).unlocked) {
 								ScreenController.getInstance ().currentMode = mode;
 								if (!PlayerPrefs.HasKey ("access")) {
 										MGAdsManager.getInstance ().ShowAd ("selectmode");

@@ -30,7 +30,7 @@ public class ModeInfoPopup : MonoBehaviour
 				NGUITools.SetActive (gameObject, true);
 	
 				if (mode.unlocked) {
-						if (!mode.truck.unlocked) {
+						if (!((Inapp)mode.truck).unlocked) {
 								//Cannot be played - Must buy truck first
 								NGUITools.SetActive (playButton, false);
 								NGUITools.SetActive (lockedBackground, true);
@@ -67,7 +67,7 @@ public class ModeInfoPopup : MonoBehaviour
 						NGUITools.SetActive (lockedBackground, true);
 						NGUITools.SetActive (unlockedBackground, false);
 		
-						if (mode.truck.unlocked) {
+						if (((Inapp)mode.truck).unlocked) {
 								// Unlock buttons appear only when the truck is owned, which
 								// matches the buy-button rule in ModeElement.
 								NGUITools.SetActive (lockedButtons, true);
@@ -110,7 +110,7 @@ public class ModeInfoPopup : MonoBehaviour
 		{
 				// Starts a purchase of the current mode as an Inapp item; purchaseSuccessful is
 				// called back on this object.
-				PaymentSystem.buyItem (currentMode, gameObject);
+				PaymentSystem.buyItem ((Inapp)currentMode, gameObject);
 		}
 		
 		public void PlayCurrentMode ()
