@@ -23,14 +23,10 @@ public class GearShift : MonoBehaviour
 	/// </summary>
 	void OnEnable()
 	{
-		isForward = true;
-		isAnimating = false;
-		handle.transform.localPosition = new Vector3(handle.transform.localPosition.x,23,handle.transform.localPosition.z);
-		
 		truckScript = GameController.getInstance().truck.GetComponent<Drivetrain>();
 		ctrl = GameController.getInstance().truck.GetComponent<MobileCarController>();
 		truckScript.autoReverse = false;
-		ctrl.setDirection(true);
+		Reset();
 	}
 	
 	/// <summary>
